@@ -1,0 +1,64 @@
+using UnityEngine;
+
+namespace BrireLor
+{
+    /// <summary>  
+    /// Client-side loader for instantiating a playable creature in the game from the network layer.
+    /// </summary>
+    public class ActorLoader : MonoBehaviour
+    {
+        /// <summary>
+        /// Visible text to enter in command console to add this actor to the scene.
+        /// </summary> 
+        public string Input = null;
+        /// <summary>
+        /// Reference to the root data with the listinfo from the server.
+        /// </summary>
+        public GameObject Species = null;
+        /// <summary>
+        /// Reference to the actor instance.
+        /// </summary>
+        public GameObject Instance = null;
+        /// <summary>
+        /// Physical starting location for this actor.
+        /// </summary>
+        public Transform StartLocation = null;
+        /// <summary>
+        /// Reference to the instance manager.
+        /// </summary> 
+        public InstanceManager InstanceManager = null;
+        /// <summary>
+        /// Whether this is the player.
+        /// </summary> 
+        public bool IsPlayer = false;
+        /// <summary>
+        /// ID of this actor for id lookups in the instance manager.
+        /// </summary> 
+        public int ActorID = 0;
+        /// <summary>
+        /// Reference to where the player will currently start.
+        /// </summary> 
+        public GameObject PlayerTracker = null;
+        /// <summary>
+        /// Loads the actor from controller input.
+        /// </summary>
+        /// <param name="despawnOldInstance">Whether to remove the currently spawned actor before instantiating a new copy.</param>
+        /// <remarks>
+        /// Handles setting all the input reads to all the systems that use it based on whether player or network instance.
+        /// </remarks>
+		public void LoadActor2(bool despawnOldInstance = false) { }
+        /// <summary>
+        /// Saves the actor from a entered player command.
+        /// </summary>
+		public void SaveActor2() { }
+        /// <summary>
+        /// Saves the actor from a entered player command.
+        /// </summary>
+		public void SaveActor() { }
+        /// <summary>
+        /// Loads the actor from a entered player command.
+        /// </summary>
+        /// <param name="despawnOldInstance">Whether to remove the currently spawned actor before instantiating a new copy.</param>
+        public void LoadActor(bool despawnOldInstance = false) { }
+    }
+}
