@@ -246,6 +246,81 @@ namespace BrireLor
         /// </summary>
         /// <param name="uiGroup">Which group to activate.</param>
         /// <param name="displayTime">Amount of time to display the UI group.</param>
-		public void DisplayUIGroup(HUDGroup uiGroup, float displayTime = 2.0f) { }
+		public void DisplayUIGroup(HUDGroup uiGroup, float displayTime = 2.0f)
+        {
+            switch (uiGroup)
+            {
+                case HUDGroup.StatBar:
+                    DisplayUIGroup(StatBarUIGroup, ref StatBarUIGroupTimer, ref StatBarUIGroupDisplayTime, ref StatBarUIGroupTimerActive, displayTime);
+                    break;
+                case HUDGroup.EquipmentArea:
+                    DisplayUIGroup(EquipmentAreaUIGroup, ref EquipmentAreaUIGroupTimer, ref EquipmentAreaUIGroupDisplayTime, ref EquipmentAreaUIGroupTimerActive, displayTime);
+                    break;
+                case HUDGroup.SelectorArea:
+                    DisplayUIGroup(SelectorAreaUIGroup, ref SelectorAreaUIGroupTimer, ref SelectorAreaUIGroupDisplayTime, ref SelectorAreaUIGroupTimerActive, displayTime);
+                    break;
+                case HUDGroup.NotificationArea:
+                    DisplayUIGroup(NotificationAreaUIGroup, ref NotificationAreaUIGroupTimer, ref NotificationAreaUIGroupDisplayTime, ref NotificationAreaUIGroupTimerActive, displayTime);
+                    break;
+                case HUDGroup.LeftDirectional:
+                    DisplayUIGroup(LeftDirectionalUIGroup, ref LeftDirectionalUIGroupTimer, ref LeftDirectionalUIGroupDisplayTime, ref LeftDirectionalUIGroupTimerActive, displayTime);
+                    break;
+                case HUDGroup.RightDirectional:
+                    DisplayUIGroup(RightDirectionalUIGroup, ref RightDirectionalUIGroupTimer, ref RightDirectionalUIGroupDisplayTime, ref RightDirectionalUIGroupTimerActive, displayTime);
+                    break;
+                case HUDGroup.BigNotification:
+                    DisplayUIGroup(BigNotificationUIGroup, ref BigNotificationUIGroupTimer, ref BigNotificationUIGroupDisplayTime, ref BigNotificationUIGroupTimerActive, displayTime);
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Counts the UI group timers down, fades out the groups whose time is up and writes the display values into the HUD.
+        /// </summary>
+        void Update()
+        {
+            FadeUIGroup(StatBarUIGroup, ref StatBarUIGroupTimer, StatBarUIGroupDisplayTime, ref StatBarUIGroupTimerActive);
+            FadeUIGroup(EquipmentAreaUIGroup, ref EquipmentAreaUIGroupTimer, EquipmentAreaUIGroupDisplayTime, ref EquipmentAreaUIGroupTimerActive);
+            FadeUIGroup(SelectorAreaUIGroup, ref SelectorAreaUIGroupTimer, SelectorAreaUIGroupDisplayTime, ref SelectorAreaUIGroupTimerActive);
+            FadeUIGroup(NotificationAreaUIGroup, ref NotificationAreaUIGroupTimer, NotificationAreaUIGroupDisplayTime, ref NotificationAreaUIGroupTimerActive);
+            FadeUIGroup(LeftDirectionalUIGroup, ref LeftDirectionalUIGroupTimer, LeftDirectionalUIGroupDisplayTime, ref LeftDirectionalUIGroupTimerActive);
+            FadeUIGroup(RightDirectionalUIGroup, ref RightDirectionalUIGroupTimer, RightDirectionalUIGroupDisplayTime, ref RightDirectionalUIGroupTimerActive);
+            FadeUIGroup(BigNotificationUIGroup, ref BigNotificationUIGroupTimer, BigNotificationUIGroupDisplayTime, ref BigNotificationUIGroupTimerActive);
+
+            HealthBarLR.value = HealthBarRL.value = HealthDisplayValue;
+            StaminaBarLR.value = StaminaBarRL.value = StaminaDisplayValue;
+            MagicBarLR.value = MagicBarRL.value = MagicDisplayValue;
+            LeftHandTechniqueHUD.text = LeftHandTechniqueDisplayValue;
+            LeftHandEquipHUD.text = LeftHandEquipDisplayValue;
+            AbilityTechniqueHUD.text = AbilityTechniqueDisplayValue;
+            AbilityEquipHUD.text = AbilityEquipDisplayValue;
+            RightHandTechniqueHUD.text = RightHandTechniqueDisplayValue;
+            RightHandEquipHUD.text = RightHandEquipDisplayValue;
+            NotificationHUD.text = Notification;
+            BigNotificationHeaderHUD.text = BigNotificationTitle;
+            BigNotificationSubheaderHUD.text = BigNotificationSubtitle;
+        }
+
+        private void DisplayUIGroup(CanvasGroup group, ref float timer, ref float displayTime, ref bool timerActive, float newDisplayTime)
+        {
+            group.alpha = 1.0f;
+            timer = 0.0f;
+            displayTime = newDisplayTime;
+            timerActive = true;
+        }
+
+        private void FadeUIGroup(CanvasGroup group, ref float timer, float displayTime, ref bool timerActive)
+        {
+            if (!timerActive)
+            {
+                return;
+            }
+            timer += Time.deltaTime;
+            if (timer >= displayTime)
+            {
+                group.alpha = Mathf.Max(0.0f, group.alpha - AlphaStep);
+                timerActive = group.alpha > 0.0f;
+            }
+        }
     }
 }

@@ -119,7 +119,13 @@ namespace BrireLor
         /// </summary>
         /// <param name="objects">The GameObjects to load or unload.</param>
 		/// <param name="unload">Whether to unload the GameObjects.</param>
-        public void LoadObjects(GameObject[] objects, bool unload = false) { }
+        public void LoadObjects(GameObject[] objects, bool unload = false)
+        {
+            foreach (GameObject loadable in objects)
+            {
+                loadable.SetActive(!unload);
+            }
+        }
         /// <summary>  
         /// Receives a new LoadScore value to change the behavior of the unique LoadingPlate.
         /// </summary>
@@ -127,6 +133,18 @@ namespace BrireLor
         /// <remarks>
         /// Requests load when player enters plate, but will request unload if player enters instance outside the plate.
         /// </remarks>
-		public void ReceiveUpdatedLoadScore(int loadScore) { }
+		public void ReceiveUpdatedLoadScore(int loadScore)
+        {
+            LoadScore = loadScore;
+            LoadObjects(InteriorObjects, loadScore < InteriorObjectsLoadScoreThreshhold);
+            LoadObjects(InteriorArchitecture, loadScore < InteriorArchitectureLoadScoreThreshhold);
+            LoadObjects(PhysicsObjects, loadScore < PhysicsObjectsLoadScoreThreshhold);
+            LoadObjects(AnimatedObjects, loadScore < AnimatedObjectsLoadScoreThreshhold);
+            LoadObjects(StaticObjects, loadScore < StaticObjectsLoadScoreThreshhold);
+            LoadObjects(DetailArchitecture, loadScore < DetailArchitectureLoadScoreThreshhold);
+            LoadObjects(ExteriorArchitecture, loadScore < ExteriorArchitectureLoadScoreThreshhold);
+            LoadObjects(StructuralArchitecture, loadScore < StructuralArchitectureLoadScoreThreshhold);
+            LoadObjects(FoundationalArchitecture, loadScore < FoundationalArchitectureLoadScoreThreshhold);
+        }
     }
 }

@@ -20,6 +20,24 @@ namespace BrireLor
         /// <param name="subtext">Additional notification text or explanation to send to user</param>
         /// <param name="bigNotification">Whether this is an important, larger notification</param>
         /// <param name="debug">Whether this is a system test notification.</param>
-		public void Notify(string notificationText, string subtext = "", bool bigNotification = false, bool debug = false) { }
+		public void Notify(string notificationText, string subtext = "", bool bigNotification = false, bool debug = false)
+        {
+            Debug.Log(notificationText + " " + subtext);
+            if (debug)
+            {
+                return;
+            }
+            if (bigNotification)
+            {
+                hudManager.BigNotificationTitle = notificationText;
+                hudManager.BigNotificationSubtitle = subtext;
+                hudManager.DisplayUIGroup(HUDGroup.BigNotification, hudManager.DefaultDisplayTime);
+            }
+            else
+            {
+                hudManager.Notification = notificationText;
+                hudManager.DisplayUIGroup(HUDGroup.NotificationArea, hudManager.DefaultDisplayTime);
+            }
+        }
     }
 }

@@ -1,0 +1,11 @@
+namespace BrireLor
+{
+    /// <summary>
+    /// How an AI actor confronts threats.
+    /// </summary>
+    public enum AIHostility
+    {
+        Cowardly,
+        Aggressive
+    }
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace BrireLor
+{
+    /// <summary>
+    /// Runs the commands a player types.
+    /// </summary>
+    public class CommandConsole : MonoBehaviour
+    {
+    }
+}

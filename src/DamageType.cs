@@ -1,0 +1,12 @@
+namespace BrireLor
+{
+    /// <summary>
+    /// Method of attack for injury.
+    /// </summary>
+    public enum DamageType
+    {
+        Blunt,
+        Slash,
+        Pierce
+    }
+}

@@ -1,0 +1,13 @@
+namespace BrireLor
+{
+    /// <summary>
+    /// Kind of item.
+    /// </summary>
+    public enum ItemType
+    {
+        Miscellaneous,
+        Apparrel,
+        Equipment,
+        Consumable
+    }
+}

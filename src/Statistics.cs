@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace BrireLor
+{
+    /// <summary>
+    /// An actor's numbers.
+    /// </summary>
+    public class Statistics : ScriptableObject
+    {
+    }
+}
