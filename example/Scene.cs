@@ -12,6 +12,11 @@ namespace BrireLor.Example
         public HUDManager Hud;
         public NotificationManager Notifications;
         public LoadingPlate Plate;
+        /// <summary>All the items of the game, by ID: 2 tunic, 3 helmet, 4 hood, 5 potion.</summary>
+        public GameObject Items;
+        /// <summary>The player's species prefab.</summary>
+        public GameObject Species;
+        public Selectable Chest;
 
         public static Scene Build()
         {
@@ -26,16 +31,96 @@ namespace BrireLor.Example
             {
                 group.SetValue(scene.Plate, new[] { new GameObject(group.Name) });
             }
+
+            scene.Items = new GameObject("Items");
+            var tunic = AddItem(scene.Items, 2, "Tunic", ItemType.Apparrel, AparrelSlot.Torso);
+            var helmet = AddItem(scene.Items, 3, "Helmet", ItemType.Apparrel, AparrelSlot.Head);
+            AddItem(scene.Items, 4, "Hood", ItemType.Apparrel, AparrelSlot.Head);
+            var potion = AddItem(scene.Items, 5, "Potion", ItemType.Consumable);
+            helmet.FullProtectedDamageTypes = new[] { DamageType.Blunt };
+            helmet.FullyProtectedDamageWeights = new[] { DamageWeight.Light, DamageWeight.Medium };
+            helmet.PartiallyProtectedDamageTypes = new[] { DamageType.Slash, DamageType.Blunt };
+            helmet.PartiallyProtectedDamageWeights = new[] { DamageWeight.Light, DamageWeight.Medium, DamageWeight.Heavy };
+
+            scene.Chest = Add<Selectable>("Chest");
+            scene.Chest.Name = "Chest";
+            scene.Chest.Container = scene.Chest.gameObject.AddComponent<Container>();
+            scene.Chest.Container.Name = "Chest";
+            scene.Chest.Container.StartingItems = new[] { helmet.gameObject, potion.gameObject };
+
+            scene.Species = BuildSpecies(scene, tunic.gameObject).AsPrefab();
             return scene;
+        }
+
+        private static GameObject BuildSpecies(Scene scene, GameObject startingItem)
+        {
+            var stats = Add<StatisticsManager>("Human");
+            var actor = stats.transform;
+            stats.Stats = new Statistics { Gold = 12 };
+            stats.AudioSource = stats.gameObject.AddComponent<AudioSource>();
+            stats.hudManager = scene.Hud;
+
+            var inventory = stats.Inventory = stats.gameObject.AddComponent<InventoryManager>();
+            WireUI(inventory);
+            inventory.Actor = stats;
+            inventory.ItemDictionary = scene.Items;
+            inventory.Inventory = stats.gameObject.AddComponent<Container>();
+            inventory.Inventory.Name = "Backpack";
+            inventory.Inventory.StartingItems = new[] { startingItem };
+            inventory.DroppedItemStartPosition = new GameObject("Drop").transform;
+            inventory.DroppedItemStartPosition.SetParent(actor);
+            inventory.DroppedItemStartPosition.localPosition = Vector3.forward;
+            inventory.MenuWrapper = new GameObject("Menu");
+            inventory.WorldHudWrapper = scene.Hud.gameObject;
+            inventory.InventoryScreen = new GameObject("Inventory Screen");
+            inventory.TransferScreen = new GameObject("Transfer Screen");
+            inventory.InventoryRowArea = new GameObject("Inventory Rows");
+            inventory.TransferRowArea = new GameObject("Transfer Rows");
+            inventory.InventoryRowPrefab = Add<Text>("Row").gameObject.AddComponent<InventoryRow>().gameObject.AsPrefab();
+            inventory.TransferRowPrefab = inventory.InventoryRowPrefab;
+
+            var apparrel = inventory.ApparrelManager = stats.gameObject.AddComponent<ApparrelManager>();
+            apparrel.InventoryManager = inventory;
+            apparrel.UnderpantsKey = "Underpants";
+            apparrel.Wardrobe = new GameObject("Wardrobe");
+            apparrel.Wardrobe.transform.SetParent(actor);
+            foreach (var piece in new[] { "Underpants", "Tunic", "Helmet", "Hood" })
+            {
+                new GameObject(piece).transform.SetParent(apparrel.Wardrobe.transform);
+            }
+
+            var body = stats.gameObject.AddComponent<BlendshapeLoader>();
+            body.MeshRenderer = stats.gameObject.AddComponent<SkinnedMeshRenderer>();
+            body.MeshRenderer.sharedMesh = new Mesh();
+            body.MeshRenderer.sharedMesh.AddBlendShape(body.JawDefinitionName);
+            body.MeshRenderer.sharedMesh.AddBlendShape(body.NoseSizeName);
+            return stats.gameObject;
+        }
+
+        private static InventoryItem AddItem(GameObject dictionary, int id, string name, ItemType type, AparrelSlot slot = AparrelSlot.None)
+        {
+            var item = Add<InventoryItem>(name, dictionary.transform);
+            item.ID = id;
+            item.FriendlyName = item.WardrobeKey = name;
+            item.Description = "A " + name.ToLower() + ".";
+            item.Effects = new[] { type.ToString() };
+            item.Type = type;
+            item.AparrelSlot = slot;
+            var dropped = Add<Selectable>(name);
+            dropped.Name = name;
+            dropped.ItemID = id;
+            dropped.ItemAmount = 1;
+            item.DroppableItem = dropped.gameObject.AsPrefab();
+            return item;
         }
 
         /// <summary>
         /// A new game object of that name, under a parent when given, holding a new component.
         /// </summary>
-        public static T Add<T>(string name, Component parent = null) where T : Component
+        public static T Add<T>(string name, Transform parent = null) where T : Component
         {
             var gameObject = new GameObject(name);
-            gameObject.transform.SetParent(parent?.transform);
+            gameObject.transform.SetParent(parent);
             return gameObject.AddComponent<T>();
         }
 
@@ -48,9 +133,7 @@ namespace BrireLor.Example
             {
                 if (field.GetValue(component) == null && (field.FieldType == typeof(Text) || field.FieldType == typeof(Slider) || field.FieldType == typeof(CanvasGroup)))
                 {
-                    var element = new GameObject(field.Name);
-                    element.transform.SetParent(component.transform);
-                    field.SetValue(component, element.AddComponent(field.FieldType));
+                    field.SetValue(component, new GameObject(field.Name).AddComponent(field.FieldType));
                 }
             }
         }

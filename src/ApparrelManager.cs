@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 
 namespace BrireLor
@@ -27,6 +28,13 @@ namespace BrireLor
         /// <summary>
         /// Update actor's apparrel based on latest outfit and rendered wardrobe.
         /// </summary>
-        public void UpdateApparrel() { }
+        public void UpdateApparrel()
+        {
+            var wornKeys = CurrentlyActiveIDs.Select(id => InventoryManager.GetItemByID(id).GetComponent<InventoryItem>().WardrobeKey).ToList();
+            foreach (Transform piece in Wardrobe.transform)
+            {
+                piece.gameObject.SetActive(piece.name == UnderpantsKey || wornKeys.Contains(piece.name));
+            }
+        }
     }
 }

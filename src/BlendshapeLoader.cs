@@ -241,6 +241,20 @@ namespace BrireLor
         /// <summary>  
         /// Loads custom body propery mesh deformations from json file.
         /// </summary>
-        public void LoadBlendshapes(Dictionary<string, float> blendshapes) { }
+        public void LoadBlendshapes(Dictionary<string, float> blendshapes)
+        {
+            foreach (KeyValuePair<string, float> blendshape in blendshapes)
+            {
+                var nameField = GetType().GetField(blendshape.Key + "Name");
+                int index = nameField == null ? -1 : MeshRenderer.sharedMesh.GetBlendShapeIndex((string)nameField.GetValue(this));
+                if (index == -1)
+                {
+                    Debug.LogWarning("No blendshape " + blendshape.Key + " on " + name);
+                    continue;
+                }
+                MeshRenderer.SetBlendShapeWeight(index, blendshape.Value);
+            }
+            Blendshapes = blendshapes;
+        }
     }
 }

@@ -130,7 +130,17 @@ namespace BrireLor
         /// Applies click action to item.
         /// </summary>
         /// <param name="eventData">Event data from pointer interaction.</param>
-        public void OnPointerClick(PointerEventData eventData) { }
+        public void OnPointerClick(PointerEventData eventData)
+        {
+            if (eventData.button == PointerEventData.InputButton.Left)
+            {
+                Activate(InventoryManager.GetComponent<InventoryManager>().ApparrelManager);
+            }
+            else if (eventData.button == PointerEventData.InputButton.Right)
+            {
+                Drop();
+            }
+        }
 
         /// <summary>  
         /// Degrades the item when using it based on the physical material of the sender.
@@ -145,10 +155,40 @@ namespace BrireLor
         /// Equip or use the item based on type.
         /// </summary>
         /// <param name="apparrelManager">Reference to parent apparrel manager.</param>
-        public void Activate(ApparrelManager apparrelManager) { }
+        public void Activate(ApparrelManager apparrelManager)
+        {
+            var inventoryManager = InventoryManager.GetComponent<InventoryManager>();
+            if (Type == ItemType.Apparrel)
+            {
+                var wornIDs = apparrelManager.CurrentlyActiveIDs.ToList();
+                if (!wornIDs.Remove(ID))
+                {
+                    wornIDs.RemoveAll(id => inventoryManager.GetItemByID(id).GetComponent<InventoryItem>().AparrelSlot == AparrelSlot);
+                    wornIDs.Add(ID);
+                }
+                apparrelManager.CurrentlyActiveIDs = wornIDs.ToArray();
+                apparrelManager.UpdateApparrel();
+            }
+            else if (Type == ItemType.Equipment)
+            {
+                inventoryManager.EquipmentManager.AddEquipmentToSlots(gameObject);
+            }
+            else
+            {
+                Use.Invoke();
+                if (Type == ItemType.Consumable)
+                {
+                    inventoryManager.Inventory.RemoveItem(ID, 1);
+                }
+            }
+        }
         /// <summary>  
         /// Drop the item from actor inventory and instantiate into scene.
         /// </summary>
-        public void Drop() { }
+        public void Drop()
+        {
+            InventoryManager.GetComponent<InventoryManager>().Inventory.RemoveItem(ID, 1);
+            Instantiate(DroppableItem).transform.position = DroppedStartPosition.position;
+        }
     }
 }

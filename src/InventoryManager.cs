@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
@@ -220,61 +221,253 @@ namespace BrireLor
         /// Applies click action to item.
         /// </summary>
         /// <param name="eventData">Event data from pointer interaction.</param>
-        public void OnPointerClick(PointerEventData eventData) { }
+        public void OnPointerClick(PointerEventData eventData)
+        {
+            if (eventData.button == PointerEventData.InputButton.Left)
+            {
+                ActivateItem();
+            }
+            else if (eventData.button == PointerEventData.InputButton.Right)
+            {
+                DropItem();
+            }
+        }
+
+        /// <summary>
+        /// Reads the inventory controller buttons and acts on them.
+        /// </summary>
+        void Update()
+        {
+            OpenInputNewState = Input.GetButtonDown("Inventory");
+            UpArrowInputNewState = Input.GetButtonDown("InventoryUp");
+            DownArrowInputNewState = Input.GetButtonDown("InventoryDown");
+            ActivateInputNewState = Input.GetButtonDown("InventoryUse");
+            DropInputNewState = Input.GetButtonDown("InventoryDrop");
+            if (OpenInputNewState)
+            {
+                if (InventoryScreenOpen)
+                {
+                    CloseInventoryScreen();
+                }
+                else
+                {
+                    OpenInventoryScreen();
+                }
+            }
+            if (!InventoryScreenOpen)
+            {
+                return;
+            }
+            if (UpArrowInputNewState)
+            {
+                PreviousIndex();
+            }
+            if (DownArrowInputNewState)
+            {
+                NextIndex();
+            }
+            if (ActivateInputNewState)
+            {
+                ActivateItem();
+            }
+            if (DropInputNewState)
+            {
+                DropItem();
+            }
+        }
 
         /// <summary>  
         /// Selects the item under the cursor.
         /// </summary>
-        public void NextIndex() { }
+        public void NextIndex()
+        {
+            if (SelectedItemIndex < Inventory.Contents.Count - 1)
+            {
+                SelectedItemIndex++;
+            }
+            UpdateInventoryScreen();
+        }
         /// <summary>  
         /// Selects the item above the cursor.
         /// </summary>
-        public void PreviousIndex() { }
+        public void PreviousIndex()
+        {
+            if (SelectedItemIndex > 0)
+            {
+                SelectedItemIndex--;
+            }
+            UpdateInventoryScreen();
+        }
         /// <summary>  
         /// Update transfer screen with current important labels.
         /// </summary>
-        public void UpdateTransferScreen() { }
+        public void UpdateTransferScreen()
+        {
+            TransferSelfLabel.text = Inventory.Name;
+            TransferOtherLabel.text = TransferOther.Name;
+            UpdateRows(TransferRowArea, TransferRowPrefab, TransferOther);
+        }
         /// <summary>  
         /// Opens the inventory menu.
         /// </summary>
-        public void OpenInventoryScreen() { }
+        public void OpenInventoryScreen()
+        {
+            ShowInventoryScreen(true);
+            Actor.PlaySound(OpenMenuSounds);
+            UpdateInventoryScreen();
+        }
         /// <summary>  
         /// Opens the transfer menu.
         /// </summary>
         /// <param name="transferOther">Reference to the other container to transfer items with.</param>
-		public void OpenTransferMenu(Container transferOther) { }
+		public void OpenTransferMenu(Container transferOther)
+        {
+            TransferOther = transferOther;
+            TransferTargetSelf = transferOther == Inventory;
+            TransferScreenOpen = true;
+            TransferScreen.SetActive(true);
+            UpdateTransferScreen();
+        }
         /// <summary>  
         /// Closes the inventory menu.
         /// </summary>
-        public void CloseInventoryScreen() { }
+        public void CloseInventoryScreen()
+        {
+            ShowInventoryScreen(false);
+            Actor.PlaySound(MenuClickSounds);
+        }
         /// <summary>  
         /// Closes the transfer menu.
         /// </summary>
-        public void CloseTransferScreen() { }
+        public void CloseTransferScreen()
+        {
+            TransferOther = null;
+            TransferTargetSelf = false;
+            TransferScreenOpen = false;
+            TransferScreen.SetActive(false);
+        }
         /// <summary>  
         /// Update inventory screen with current important labels.
         /// </summary>
-        public void UpdateInventoryScreen() { }
+        public void UpdateInventoryScreen()
+        {
+            UpdateRows(InventoryRowArea, InventoryRowPrefab, Inventory);
+            int selectedID = Inventory.GetIDByOwnedIndex(SelectedItemIndex);
+            var selected = selectedID == -1 ? null : GetItemByID(selectedID).GetComponent<InventoryItem>();
+            DescriptionLabel.text = selected == null ? "" : selected.Description;
+            EffectsLabel.text = selected == null ? "" : string.Join(", ", selected.Effects);
+
+            Statistics stats = Actor.Stats;
+            UpdateStatDisplay(CurrentHealthLabel, MaxHealthLabel, HealthSlider, stats.Health, stats.MaxHealth);
+            UpdateStatDisplay(CurrentStaminaLabel, MaxStaminaLabel, StaminaSlider, stats.Stamina, stats.MaxStamina);
+            UpdateStatDisplay(CurrentMagicLabel, MaxMagicLabel, MagicSlider, stats.Magic, stats.MaxMagic);
+            CurrentCarryWeightLabel.text = Inventory.Contents.Sum(held => GetItemByID(held.Key).GetComponent<InventoryItem>().PhysicalWeight * held.Value).ToString();
+            MaxCarryWeightLabel.text = stats.CarryWeightLimit.ToString();
+            CurrentGoldLabel.text = stats.Gold.ToString();
+        }
         /// <summary>  
         /// Return a copy of an item for spawning.
         /// </summary>
         /// <param name="ID">ID of item to spawn.</param>
-        public GameObject GetItemByID(int ID) { return null; }
+        public GameObject GetItemByID(int ID)
+        {
+            var item = ItemDictionary.GetComponentsInChildren<InventoryItem>().FirstOrDefault(entry => entry.ID == ID);
+            return item == null ? null : item.gameObject;
+        }
         /// <summary>  
         /// Drops an item from actor's inventory.
         /// </summary>
-        public void DropItem() { }
+        public void DropItem()
+        {
+            var item = SelectedItem();
+            if (item == null)
+            {
+                return;
+            }
+            item.DroppedStartPosition = DroppedItemStartPosition;
+            item.Drop();
+            UpdateInventoryScreen();
+        }
         /// <summary>  
         /// Adds an item from the transfer screen.
         /// </summary>
-        public void AddItem() { }
+        public void AddItem()
+        {
+            TransferItem(TransferOther, Inventory);
+        }
         /// <summary>  
         /// Removes an item from the transfer screen.
         /// </summary>
-        public void RemoveItem() { }
+        public void RemoveItem()
+        {
+            TransferItem(Inventory, TransferOther);
+        }
         /// <summary>  
         /// Uses/Equips an item from the inventory screen.
         /// </summary>
-        public void ActivateItem() { }
+        public void ActivateItem()
+        {
+            var item = SelectedItem();
+            if (item == null)
+            {
+                return;
+            }
+            item.Activate(ApparrelManager);
+            UpdateInventoryScreen();
+        }
+
+        private InventoryItem SelectedItem()
+        {
+            int id = Inventory.GetIDByOwnedIndex(SelectedItemIndex);
+            if (id == -1)
+            {
+                return null;
+            }
+            var item = GetItemByID(id).GetComponent<InventoryItem>();
+            item.InventoryManager = gameObject;
+            return item;
+        }
+
+        private void ShowInventoryScreen(bool open)
+        {
+            InventoryScreenOpen = open;
+            InventoryScreen.SetActive(open);
+            MenuWrapper.SetActive(open);
+            WorldHudWrapper.SetActive(!open);
+        }
+
+        private void UpdateRows(GameObject rowArea, GameObject rowPrefab, Container container)
+        {
+            foreach (Transform row in rowArea.transform)
+            {
+                Destroy(row.gameObject);
+            }
+            foreach (KeyValuePair<int, int> held in container.Contents)
+            {
+                var row = Instantiate(rowPrefab, rowArea.transform).GetComponent<InventoryRow>();
+                row.InventoryManager = this;
+                row.ItemID = held.Key;
+                row.GetComponentInChildren<Text>().text = GetItemByID(held.Key).GetComponent<InventoryItem>().FriendlyName + " x" + held.Value;
+            }
+        }
+
+        private void UpdateStatDisplay(Text currentLabel, Text maxLabel, Slider slider, float current, float max)
+        {
+            currentLabel.text = current.ToString();
+            maxLabel.text = max.ToString();
+            slider.value = current / max;
+        }
+
+        private void TransferItem(Container from, Container to)
+        {
+            from.Contents.TryGetValue(SelectedItemID, out int held);
+            int amount = Mathf.Min(SelectedAmount, held);
+            if (amount > 0)
+            {
+                from.RemoveItem(SelectedItemID, amount);
+                to.AddItem(SelectedItemID, amount);
+            }
+            UpdateTransferScreen();
+        }
     }
 }

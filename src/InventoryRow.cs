@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -20,6 +21,16 @@ namespace BrireLor
         /// <summary>
         /// Selects this row as the active item in the menu.
         /// </summary>
-		public void Activate() { }
+		public void Activate()
+        {
+            InventoryManager.SelectedItemIndex = InventoryManager.Inventory.Contents.Keys.ToList().IndexOf(ItemID);
+            InventoryManager.SelectedItemID = ItemID;
+            InventoryManager.SelectedAmount = 1;
+            InventoryManager.UpdateInventoryScreen();
+            if (InventoryManager.TransferScreenOpen)
+            {
+                InventoryManager.UpdateTransferScreen();
+            }
+        }
     }
 }

@@ -51,6 +51,18 @@ namespace BrireLor
         /// Called to activate interactions with actor.
         /// </summary>
         /// <param name="inventory">Inventory of actor to interact with.</param>
-		public void Activate(InventoryManager inventory) { }
+		public void Activate(InventoryManager inventory)
+        {
+            OnInteract.Invoke();
+            if (Container != null)
+            {
+                inventory.OpenTransferMenu(Container);
+            }
+            else if (ItemID != -1)
+            {
+                inventory.Inventory.AddItem(ItemID, ItemAmount);
+                Destroy(gameObject);
+            }
+        }
     }
 }

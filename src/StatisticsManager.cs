@@ -96,5 +96,17 @@ namespace BrireLor
         /// Initialize stats on load from custom file.
         /// </summary>
         public void InitializeStats() { }
+
+        /// <summary>
+        /// Plays one of the sounds, if any, from the actor's audio source.
+        /// </summary>
+        /// <param name="sounds">Sounds to choose from.</param>
+        public void PlaySound(AudioClip[] sounds)
+        {
+            if (sounds.Length > 0)
+            {
+                AudioSource.PlayOneShot(sounds[Random.Range(0, sounds.Length)]);
+            }
+        }
     }
 }

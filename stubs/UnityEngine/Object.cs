@@ -13,7 +13,8 @@ namespace UnityEngine
     /// </summary>
     public class Object
     {
-        public string name = "";
+        private string objectName = "";
+        public virtual string name { get => objectName; set => objectName = value; }
         [NonSerialized] internal bool destroyed;
 
         public static bool operator ==(Object a, Object b) => ReferenceEquals(a, b) || (a is null || a.destroyed) && (b is null || b.destroyed);

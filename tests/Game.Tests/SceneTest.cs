@@ -22,5 +22,16 @@ namespace BrireLor.Tests
                 Engine.RunFrame(seconds);
             }
         }
+
+        /// <summary>
+        /// Holds a button for a frame, then releases it for a frame.
+        /// </summary>
+        protected static void Press(string button)
+        {
+            Input.SetButton(button, true);
+            RunFrames(1);
+            Input.SetButton(button, false);
+            RunFrames(1);
+        }
     }
 }
