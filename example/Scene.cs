@@ -48,17 +48,43 @@ namespace BrireLor.Example
             scene.Chest.Container.Name = "Chest";
             scene.Chest.Container.StartingItems = new[] { helmet.gameObject, potion.gameObject };
 
-            scene.Species = BuildSpecies(scene, tunic.gameObject).AsPrefab();
+            scene.Species = BuildSpecies(scene, tunic.gameObject, helmet, tunic).AsPrefab();
             return scene;
         }
 
-        private static GameObject BuildSpecies(Scene scene, GameObject startingItem)
+        private static GameObject BuildSpecies(Scene scene, GameObject startingItem, InventoryItem headArmor, InventoryItem torsoArmor)
         {
             var stats = Add<StatisticsManager>("Human");
             var actor = stats.transform;
-            stats.Stats = new Statistics { Gold = 12 };
+            stats.Stats = new Statistics { Gold = 12, Level = 3 };
             stats.AudioSource = stats.gameObject.AddComponent<AudioSource>();
             stats.hudManager = scene.Hud;
+            var motor = stats.gameObject.AddComponent<Motor>();
+            motor.Actor = stats;
+            motor.Animator = stats.gameObject.AddComponent<Animator>();
+            var equipment = motor.EquipmentManager = stats.gameObject.AddComponent<EquipmentManager>();
+            equipment.hudManager = scene.Hud;
+            equipment.CharacterAnimator = motor.Animator;
+            var hand = new GameObject("Right Hand").transform;
+            hand.SetParent(actor);
+            AddEquipment(stats, hand, "Sword", 2, (1, "Slash", DamageType.Slash), (2, "Thrust", DamageType.Pierce));
+            AddEquipment(stats, hand, "Club", 1, (3, "Bash", DamageType.Blunt)).GetComponent<Collider>().enabled = false;
+
+            var flesh = new PhysicalMaterial();
+            foreach (var (slot, armor) in new[] { (AparrelSlot.Head, headArmor), (AparrelSlot.Torso, torsoArmor) })
+            {
+                var receiver = Add<HitReceiver>(slot.ToString(), actor);
+                receiver.gameObject.AddComponent<Collider>();
+                receiver.Actor = stats;
+                receiver.Slot = slot;
+                receiver.Material = flesh;
+                receiver.ArmorOnSlot = new[] { armor };
+                receiver.HitSounds = new[] { new AudioClip { name = "Hit" } };
+            }
+            stats.LootSelectable = Add<Selectable>("Loot", actor);
+            stats.LootSelectable.Container = stats.LootSelectable.gameObject.AddComponent<Container>();
+            stats.LootSelectable.Container.Name = stats.LootSelectable.Name = "Remains";
+            stats.LootSelectable.gameObject.SetActive(false);
 
             var inventory = stats.Inventory = stats.gameObject.AddComponent<InventoryManager>();
             WireUI(inventory);
@@ -95,6 +121,40 @@ namespace BrireLor.Example
             body.MeshRenderer.sharedMesh.AddBlendShape(body.JawDefinitionName);
             body.MeshRenderer.sharedMesh.AddBlendShape(body.NoseSizeName);
             return stats.gameObject;
+        }
+
+        private static Equipable AddEquipment(StatisticsManager actor, Transform hand, string name, int stance, params (int id, string name, DamageType type)[] techniques)
+        {
+            var equipable = Add<Equipable>(name, hand);
+            equipable.gameObject.AddComponent<Collider>();
+            equipable.FriendlyName = name;
+            equipable.EquipableArea = EquipableArea.RightHand;
+            equipable.StanceID = stance;
+            equipable.Actor = actor;
+            equipable.EquipmentManager = actor.GetComponent<EquipmentManager>();
+            equipable.EquipmentManager.RightHandEquipSlots.Add(equipable.gameObject);
+            equipable.PhysicalMaterial = new PhysicalMaterial { Hardness = 2.0f };
+            equipable.Techniques = techniques.Select(entry =>
+            {
+                var technique = Add<Technique>(entry.name, equipable.transform);
+                technique.ID = entry.id;
+                technique.FriendlyName = entry.name;
+                technique.Weapon = equipable;
+                technique.CharacterAnimator = actor.GetComponent<Animator>();
+                technique.UseRightAnimatorField = "UseRight";
+                technique.StaminaCost = 10;
+                technique.Increment = true;
+                technique.UseSounds = new[] { new AudioClip { name = entry.name } };
+                var hitBox = Add<HitBox>("Hit Box", technique.transform);
+                hitBox.Technique = technique;
+                hitBox.DamageType = entry.type;
+                hitBox.DamageWeight = DamageWeight.Medium;
+                hitBox.Momentum = 5.0f;
+                hitBox.enabled = false;
+                technique.HitBoxes = new[] { hitBox };
+                return technique.gameObject;
+            }).ToArray();
+            return equipable;
         }
 
         private static InventoryItem AddItem(GameObject dictionary, int id, string name, ItemType type, AparrelSlot slot = AparrelSlot.None)

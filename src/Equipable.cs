@@ -63,15 +63,17 @@ namespace BrireLor
         /// </summary>
         public GameObject DefaultTechnique
         {
-            // This getter always returns null, so every caller must handle a missing default
-            // technique rather than assume one of Techniques is chosen.
-            get { return null; }
+            get { return Techniques != null && Techniques.Length > 0 ? Techniques[0] : null; }
         }
 
         /// <summary>  
         /// Enables or disables collider reactions.
         /// </summary>
         /// <param name="enabled">Whether this equipment's collider is active.</param>
-        public void ToggleEnabled(bool enabled) { }
+        public void ToggleEnabled(bool enabled)
+        {
+            GetComponent<Collider>().enabled = enabled;
+            (enabled ? OnEnable : OnDisable).Invoke();
+        }
     }
 }

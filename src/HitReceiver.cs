@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using UnityEngine.Events;
 
@@ -44,6 +45,37 @@ namespace BrireLor
         /// <param name="skillValue">Skill value of sender.</param>
         /// <param name="weaponHitEvent">Parent weapon hit event.</param>
         /// <param name="gripHitEvent">Parent grip hit event.</param>
-		public void ApplyHit(int baseDamage, float momentum, PhysicalMaterial material, DamageType damageType, DamageWeight damageWeight, int skillValue, UnityEvent weaponHitEvent = null, UnityEvent gripHitEvent = null) { }
+		public void ApplyHit(int baseDamage, float momentum, PhysicalMaterial material, DamageType damageType, DamageWeight damageWeight, int skillValue, UnityEvent weaponHitEvent = null, UnityEvent gripHitEvent = null)
+        {
+            ProtectionLevel protection = ProtectionLevel.None;
+            int[] wornIDs = Actor.Inventory.ApparrelManager.CurrentlyActiveIDs;
+            foreach (InventoryItem armor in ArmorOnSlot.Where(armor => !armor.Broken && wornIDs.Contains(armor.ID)))
+            {
+                ProtectionLevel armorProtection =
+                    armor.FullProtectedDamageTypes.Contains(damageType) && armor.FullyProtectedDamageWeights.Contains(damageWeight) ? ProtectionLevel.Full :
+                    armor.PartiallyProtectedDamageTypes.Contains(damageType) && armor.PartiallyProtectedDamageWeights.Contains(damageWeight) ? ProtectionLevel.Partial :
+                    ProtectionLevel.None;
+                if (armorProtection == ProtectionLevel.None)
+                {
+                    continue;
+                }
+                if (armorProtection > protection)
+                {
+                    protection = armorProtection;
+                }
+                armor.Degrade(material, Material, baseDamage, momentum);
+            }
+            Actor.PlaySound(HitSounds);
+            weaponHitEvent?.Invoke();
+            gripHitEvent?.Invoke();
+            if (protection == ProtectionLevel.None && damageWeight == DamageWeight.Heavy)
+            {
+                Actor.ReceiveCriticalBlow(baseDamage, momentum, Slot, damageType);
+            }
+            else
+            {
+                Actor.ReceiveHit(baseDamage, momentum, skillValue, protection, damageType, Slot, weaponHitEvent, gripHitEvent);
+            }
+        }
     }
 }

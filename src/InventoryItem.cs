@@ -149,7 +149,11 @@ namespace BrireLor
         /// <param name="receiverMaterial">Material of object being hit.</param>
         /// <param name="amount">Baseline amount of impact.</param>
         /// <param name="momentum">Calculated momentum of impact.</param>
-		public void Degrade(PhysicalMaterial senderMaterial, PhysicalMaterial receiverMaterial, int amount, float momentum) { }
+		public void Degrade(PhysicalMaterial senderMaterial, PhysicalMaterial receiverMaterial, int amount, float momentum)
+        {
+            PhysicalCondition = Mathf.Max(0.0f, PhysicalCondition - amount * momentum * senderMaterial.Hardness / receiverMaterial.Hardness);
+            Broken = PhysicalCondition <= 0.0f;
+        }
 
         /// <summary>  
         /// Equip or use the item based on type.

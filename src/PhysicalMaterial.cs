@@ -7,5 +7,9 @@ namespace BrireLor
     /// </summary>
     public class PhysicalMaterial : ScriptableObject
     {
+        /// <summary>
+        /// How hard the material is.
+        /// </summary>
+        public float Hardness = 1.0f;
     }
 }

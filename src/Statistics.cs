@@ -39,5 +39,9 @@ namespace BrireLor
         /// Gold the actor holds.
         /// </summary>
         public int Gold = 0;
+        /// <summary>
+        /// Level of experience, the actor's skill.
+        /// </summary>
+        public int Level = 1;
     }
 }

@@ -41,6 +41,10 @@ namespace BrireLor
         /// </summary>
         public HUDManager hudManager = null;
 
+        private int staminaIncrements = 0;
+        private int magicIncrements = 0;
+        private int healthIncrements = 0;
+
         /// <summary>  
         /// Handles the receipt of a critical blow as defined by a desned hit-box.
         /// </summary>
@@ -48,12 +52,25 @@ namespace BrireLor
         /// <param name="momentum">Momentum of damage.</param>
         /// <param name="slot">Body part being impacted.</param>
         /// <param name="damageType">Method of attack for injury.</param>
-		public void ReceiveCriticalBlow(float damage, float momentum, AparrelSlot slot, DamageType damageType) { }
+		public void ReceiveCriticalBlow(float damage, float momentum, AparrelSlot slot, DamageType damageType)
+        {
+            ReceiveStagger(false);
+            LoseHealth(damage);
+        }
         /// <summary>  
         /// Handles the receipt of a stagger as defined by a desned hit-box.
         /// </summary>
         /// <param name="canHitUnbalance">Whether this stagger can cause the actor to shift out of stagger.</param>
-        public void ReceiveStagger(bool canHitUnbalance = true) { }
+        public void ReceiveStagger(bool canHitUnbalance = true)
+        {
+            var motor = GetComponent<Motor>();
+            motor.Stop();
+            motor.Animator.SetTrigger("Stagger");
+            if (canHitUnbalance && Stats.Stamina <= 0)
+            {
+                motor.Animator.SetTrigger("Unbalance");
+            }
+        }
         /// <summary>  
         /// Handles the recipt of a hit on an actor's hit-receiver.
         /// </summary>
@@ -63,39 +80,97 @@ namespace BrireLor
         /// <param name="protection">Material protection level of hitReceiver.</param>
         /// <param name="damageType">Method of attack for injury.</param>
         /// <param name="slot">Body part being impacted.</param>
-		public void ReceiveHit(int baseDamage, float momentum, int skillValue, ProtectionLevel protection, DamageType damageType, AparrelSlot slot, UnityEvent weaponHitEvent, UnityEvent gripHitEvent) { }
+		public void ReceiveHit(int baseDamage, float momentum, int skillValue, ProtectionLevel protection, DamageType damageType, AparrelSlot slot, UnityEvent weaponHitEvent, UnityEvent gripHitEvent)
+        {
+            float damage = baseDamage != 0 ? baseDamage : momentum * skillValue;
+            if (protection == ProtectionLevel.Full)
+            {
+                damage = 0;
+            }
+            else if (protection == ProtectionLevel.Partial)
+            {
+                damage /= 2;
+            }
+            else
+            {
+                ReceiveStagger();
+            }
+            LoseHealth(damage);
+        }
         /// <summary>  
         /// Expends stamina on behalf of an actor.
         /// </summary>
         /// <param name="amount">Amount of stamina to expend.</param>
         /// <param name="increment">Whether to increment stamina cost with repeated use.</param>
-		public void ExpendStamina(float amount, bool increment = false) { }
+		public void ExpendStamina(float amount, bool increment = false)
+        {
+            Stats.Stamina = Mathf.Max(0, Stats.Stamina - IncrementedCost(amount, increment, ref staminaIncrements));
+            UpdateHUD();
+        }
         /// <summary>  
         /// Resets the stamina increment counter.
         /// </summary>
-        public void ClearStaminaIncrements() { }
+        public void ClearStaminaIncrements()
+        {
+            staminaIncrements = 0;
+        }
         /// <summary>  
         /// Resets the magic increment counter.
         /// </summary>
-        public void ClearMagicIncrements() { }
+        public void ClearMagicIncrements()
+        {
+            magicIncrements = 0;
+        }
         /// <summary>  
         /// Resets the health increment counter.
         /// </summary>
-        public void ClearHealthIncrements() { }
+        public void ClearHealthIncrements()
+        {
+            healthIncrements = 0;
+        }
         /// <summary>  
         /// Expends magic on behalf of an actor.
         /// </summary>
         /// <param name="amount">Amount of magic to expend.</param>
         /// <param name="increment">Whether to increment magic cost with repeated use.</param>
-        public void ExpendMagic(int amount, bool increment = false) { }
+        public void ExpendMagic(int amount, bool increment = false)
+        {
+            Stats.Magic = Mathf.Max(0, Stats.Magic - IncrementedCost(amount, increment, ref magicIncrements));
+            UpdateHUD();
+        }
         /// <summary>  
         /// Kills the actor.
         /// </summary>
-        public void Kill() { }
+        public void Kill()
+        {
+            Stats.Health = 0;
+            var motor = GetComponent<Motor>();
+            motor.Stop();
+            motor.Animator.SetTrigger("Death");
+            if (LootSelectable != null)
+            {
+                LootSelectable.gameObject.SetActive(true);
+            }
+            if (Awareness != null)
+            {
+                Awareness.enabled = false;
+            }
+            UpdateHUD();
+        }
         /// <summary>  
         /// Initialize stats on load from custom file.
         /// </summary>
-        public void InitializeStats() { }
+        public void InitializeStats()
+        {
+            Stats = Instantiate(Stats);
+            Stats.Health = Stats.MaxHealth;
+            Stats.Stamina = Stats.MaxStamina;
+            Stats.Magic = Stats.MaxMagic;
+            ClearHealthIncrements();
+            ClearStaminaIncrements();
+            ClearMagicIncrements();
+            UpdateHUD();
+        }
 
         /// <summary>
         /// Plays one of the sounds, if any, from the actor's audio source.
@@ -107,6 +182,36 @@ namespace BrireLor
             {
                 AudioSource.PlayOneShot(sounds[Random.Range(0, sounds.Length)]);
             }
+        }
+
+        private float IncrementedCost(float amount, bool increment, ref int increments)
+        {
+            return increment ? amount * (1 + increments++) : amount;
+        }
+
+        private void LoseHealth(float damage)
+        {
+            Stats.Health = Mathf.Max(0, Stats.Health - damage);
+            UpdateHUD();
+            if (hudManager != null)
+            {
+                hudManager.DisplayUIGroup(HUDGroup.StatBar, hudManager.DefaultDisplayTime);
+            }
+            if (Stats.Health <= 0)
+            {
+                Kill();
+            }
+        }
+
+        private void UpdateHUD()
+        {
+            if (hudManager == null)
+            {
+                return;
+            }
+            hudManager.HealthDisplayValue = Stats.Health / Stats.MaxHealth;
+            hudManager.StaminaDisplayValue = Stats.Stamina / Stats.MaxStamina;
+            hudManager.MagicDisplayValue = Stats.Magic / Stats.MaxMagic;
         }
     }
 }

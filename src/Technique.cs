@@ -73,6 +73,37 @@ namespace BrireLor
         /// <summary>
         /// Prepares physical data for technique usage.
         /// </summary>
-        public void Use() { }
+        public void Use()
+        {
+            StatisticsManager actor = Weapon.Actor;
+            actor.ExpendStamina(StaminaCost, Increment);
+            actor.ExpendMagic(MagicCost, Increment);
+            CharacterAnimator.SetBool(UseAnimatorField, true);
+            foreach (HitBox hitBox in HitBoxes)
+            {
+                hitBox.enabled = true;
+            }
+            actor.PlaySound(UseSounds);
+            OnUse.Invoke();
+        }
+
+        /// <summary>
+        /// Animation parameter to set when using from the area of the parent equipment.
+        /// </summary>
+        public string UseAnimatorField
+        {
+            get
+            {
+                switch (Weapon.EquipableArea)
+                {
+                    case EquipableArea.LeftHand:
+                        return UseLeftAnimatorField;
+                    case EquipableArea.Ability:
+                        return UseAbilityAnimatorField;
+                    default:
+                        return UseRightAnimatorField;
+                }
+            }
+        }
     }
 }

@@ -41,6 +41,10 @@ namespace BrireLor
         /// Enables or disables collider reactions.
         /// </summary>
         /// <param name="enabled">Whether this weapon's collider is active.</param>
-        public void ToggleEnabled(bool enabled) { }
+        public void ToggleEnabled(bool enabled)
+        {
+            GetComponent<Collider>().enabled = enabled;
+            (enabled ? OnEnable : OnDisable).Invoke();
+        }
     }
 }
