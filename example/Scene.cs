@@ -17,6 +17,7 @@ namespace BrireLor.Example
         /// <summary>The player's species prefab.</summary>
         public GameObject Species;
         public Selectable Chest;
+        public InputManager InputManager;
 
         public static Scene Build()
         {
@@ -49,6 +50,7 @@ namespace BrireLor.Example
             scene.Chest.Container.StartingItems = new[] { helmet.gameObject, potion.gameObject };
 
             scene.Species = BuildSpecies(scene, tunic.gameObject, helmet, tunic).AsPrefab();
+            scene.InputManager = Add<InputManager>("Input");
             return scene;
         }
 
@@ -114,6 +116,24 @@ namespace BrireLor.Example
             {
                 new GameObject(piece).transform.SetParent(apparrel.Wardrobe.transform);
             }
+
+            var selector = Add<Selector>("Reach", actor);
+            selector.gameObject.AddComponent<Collider>();
+            selector.InventoryManager = inventory;
+            selector.hudManager = scene.Hud;
+
+            var cameras = stats.gameObject.AddComponent<CameraManager>();
+            cameras.Motor = motor;
+            cameras.CameraX = 2.0f;
+            cameras.CameraY = 1.0f;
+            cameras.CameraTarget = new GameObject("Camera Target").transform;
+            cameras.CameraTarget.SetParent(actor);
+            cameras.CameraTarget.localPosition = new Vector3(0, 0, -3);
+            cameras.LeftCamera = Add<Camera>("Left Camera", cameras.CameraTarget).gameObject;
+            cameras.CenterCamera = Add<Camera>("Center Camera", cameras.CameraTarget).gameObject;
+            cameras.RightCamera = Add<Camera>("Right Camera", cameras.CameraTarget).gameObject;
+            cameras.FirstPersonCamera = Add<Camera>("First Person Camera", actor).gameObject;
+            cameras.SwitchActiveCamera(cameras.CenterCamera.GetComponent<Camera>());
 
             var body = stats.gameObject.AddComponent<BlendshapeLoader>();
             body.MeshRenderer = stats.gameObject.AddComponent<SkinnedMeshRenderer>();

@@ -56,36 +56,88 @@ namespace BrireLor
         /// <summary>
         /// Switches the active camera.
         /// <summary>
-        public void SwitchActiveCamera(Camera targetCamera) { }
+        public void SwitchActiveCamera(Camera targetCamera)
+        {
+            foreach (GameObject cameraObject in new[] { LeftCamera, CenterCamera, RightCamera, FirstPersonCamera })
+            {
+                cameraObject.GetComponent<Camera>().enabled = cameraObject == targetCamera.gameObject;
+            }
+            ActiveCamera = targetCamera.gameObject;
+            FirstPersonActive = ActiveCamera == FirstPersonCamera;
+        }
         /// <summary>
         /// Zoom In.
         /// <summary>
-        public void ZoomIn() { }
+        public void ZoomIn()
+        {
+            if (FirstPersonActive)
+            {
+                return;
+            }
+            if (CameraTarget.localPosition.z + 1 >= 0)
+            {
+                SwitchActiveCamera(FirstPersonCamera.GetComponent<Camera>());
+            }
+            else
+            {
+                CameraTarget.localPosition += Vector3.forward;
+            }
+        }
         /// <summary>
         /// Zoom Out.
         /// <summary>
         /// <param name="request">Whether to respond only to user input.</param> 
-        public void ZoomOut(bool request = true) { }
+        public void ZoomOut(bool request = true)
+        {
+            if (FirstPersonActive)
+            {
+                SwitchActiveCamera(CenterCamera.GetComponent<Camera>());
+            }
+            else
+            {
+                CameraTarget.localPosition -= Vector3.forward;
+            }
+        }
         /// <summary>
         /// Point the camera behind the character.
         /// <summary>
         /// <param name="rotateBody">Whether to rotate the character to look past less motor rotation impedance.</param> 
-        public void RealignCamera(bool rotateBody = false) { }
+        public void RealignCamera(bool rotateBody = false)
+        {
+            if (rotateBody)
+            {
+                RotateMotor(new Vector3(0, CameraTarget.eulerAngles.y, 0));
+            }
+            CameraTarget.localEulerAngles = Vector3.zero;
+        }
         /// <summary>
         /// Rotate the character.
         /// <summary>
-        public void RotateMotor(Vector3 eulerAngles) { }
+        public void RotateMotor(Vector3 eulerAngles)
+        {
+            Motor.transform.eulerAngles = eulerAngles;
+        }
         /// <summary>
         /// Rotate the camera horizontally.
         /// <summary>
-        public void RotateHorizontal(float amount) { }
+        public void RotateHorizontal(float amount)
+        {
+            CameraTarget.Rotate(0, amount * CameraX, 0);
+        }
         /// <summary>
         /// Rotate the camera vertically.
         /// <summary>
-        public void RotateVertical(float amount) { }
+        public void RotateVertical(float amount)
+        {
+            CameraTarget.Rotate(amount * CameraY, 0, 0);
+        }
         /// <summary>
         /// Switch to another camera.
         /// <summary>
-        public void SwitchCamera() { }
+        public void SwitchCamera()
+        {
+            GameObject next = ActiveCamera == LeftCamera ? CenterCamera : ActiveCamera == CenterCamera ? RightCamera : ActiveCamera == RightCamera ? FirstPersonCamera : LeftCamera;
+            SwitchActiveCamera(next.GetComponent<Camera>());
+        }
     }
 }

@@ -232,6 +232,7 @@ namespace BrireLor
             {
                 return;
             }
+            Stop(area);
             ref int index = ref CurrentEquipIndex(area);
             slots[index].GetComponent<Equipable>().ToggleEnabled(false);
             index = (index + (next ? 1 : -1) + slots.Count) % slots.Count;
@@ -262,6 +263,7 @@ namespace BrireLor
             {
                 return;
             }
+            Stop(area);
             ref int index = ref CurrentTechniqueIndex(area);
             index = (index + (next ? 1 : -1) + equipment.Techniques.Length) % equipment.Techniques.Length;
             UpdateTechniqueAnimationParameters();
