@@ -18,6 +18,12 @@ namespace BrireLor.Example
         public GameObject Species;
         public Selectable Chest;
         public InputManager InputManager;
+        public MainMenu Menu;
+        public ActorLoader Loader;
+        public InstanceManager Instances;
+        public CommandConsole Console;
+        /// <summary>A hostile actor placed in the scene.</summary>
+        public StatisticsManager Bandit;
 
         public static Scene Build()
         {
@@ -49,16 +55,43 @@ namespace BrireLor.Example
             scene.Chest.Container.Name = "Chest";
             scene.Chest.Container.StartingItems = new[] { helmet.gameObject, potion.gameObject };
 
-            scene.Species = BuildSpecies(scene, tunic.gameObject, helmet, tunic).AsPrefab();
+            scene.Species = BuildSpecies(scene, "Human", "Villagers", "Bandits", tunic, helmet).AsPrefab();
+            scene.Bandit = BuildSpecies(scene, "Bandit", "Bandits", "Villagers", tunic, helmet).GetComponent<StatisticsManager>();
+            scene.Bandit.hudManager = null;
+            scene.Bandit.Inventory.enabled = false;
+            scene.Bandit.transform.position = new Vector3(0, 0, 20);
+            scene.Bandit.GetComponent<ThreatAwareness>().HostilityLevel = AIHostility.Aggressive;
+
+            scene.Instances = Add<InstanceManager>("Instances");
+            scene.Loader = Add<ActorLoader>("Player Loader");
+            scene.Loader.Input = "player";
+            scene.Loader.IsPlayer = true;
+            scene.Loader.ActorID = 1;
+            scene.Loader.Species = scene.Species;
+            scene.Loader.InstanceManager = scene.Instances;
+            scene.Loader.StartLocation = new GameObject("Start").transform;
+            scene.Loader.PlayerTracker = new GameObject("Player Tracker");
+            scene.Loader.PlayerTracker.transform.position = new Vector3(0, 0, 2);
+
             scene.InputManager = Add<InputManager>("Input");
+            scene.InputManager.loader = scene.Loader;
+            scene.Console = scene.InputManager.CommandConsole = Add<CommandConsole>("Console");
+            scene.Console.NotificationManager = scene.Notifications;
+
+            scene.Menu = Add<MainMenu>("Title");
+            scene.Menu.Logo = Add<CanvasGroup>("Logo").gameObject;
+            scene.Menu.LogoShadow = Add<CanvasGroup>("Logo Shadow").gameObject;
+            scene.Menu.MenuOptions = Add<CanvasGroup>("Menu Options").gameObject;
+            scene.Menu.SettingsMenu = new GameObject("Settings");
+            scene.Menu.SettingsMenu.SetActive(false);
             return scene;
         }
 
-        private static GameObject BuildSpecies(Scene scene, GameObject startingItem, InventoryItem headArmor, InventoryItem torsoArmor)
+        private static GameObject BuildSpecies(Scene scene, string name, string faction, string hostileFaction, InventoryItem torsoArmor, InventoryItem headArmor)
         {
-            var stats = Add<StatisticsManager>("Human");
+            var stats = Add<StatisticsManager>(name);
             var actor = stats.transform;
-            stats.Stats = new Statistics { Gold = 12, Level = 3 };
+            stats.Stats = new Statistics { Gold = 12, Level = 3, Faction = faction };
             stats.AudioSource = stats.gameObject.AddComponent<AudioSource>();
             stats.hudManager = scene.Hud;
             var motor = stats.gameObject.AddComponent<Motor>();
@@ -94,7 +127,7 @@ namespace BrireLor.Example
             inventory.ItemDictionary = scene.Items;
             inventory.Inventory = stats.gameObject.AddComponent<Container>();
             inventory.Inventory.Name = "Backpack";
-            inventory.Inventory.StartingItems = new[] { startingItem };
+            inventory.Inventory.StartingItems = new[] { torsoArmor.gameObject };
             inventory.DroppedItemStartPosition = new GameObject("Drop").transform;
             inventory.DroppedItemStartPosition.SetParent(actor);
             inventory.DroppedItemStartPosition.localPosition = Vector3.forward;
@@ -116,6 +149,21 @@ namespace BrireLor.Example
             {
                 new GameObject(piece).transform.SetParent(apparrel.Wardrobe.transform);
             }
+
+            var factions = stats.FactionManager = stats.gameObject.AddComponent<FactionManager>();
+            factions.Actor = stats;
+            factions.HostileFactions = new[] { hostileFaction };
+            var awareness = stats.Awareness = stats.gameObject.AddComponent<ThreatAwareness>();
+            awareness.Actor = stats;
+            awareness.Motor = motor;
+            awareness.Navigator = awareness.gameObject.AddComponent<Navigator>();
+            awareness.Navigator.Motor = motor;
+            awareness.Navigator.Awareness = awareness;
+            var targets = stats.gameObject.AddComponent<TargetSelector>();
+            targets.Actor = stats;
+            targets.Strategizer = stats.gameObject.AddComponent<BattleStrategizer>();
+            var attacks = stats.gameObject.AddComponent<AttackSelector>();
+            attacks.AvailableTechniques = new[] { 1, 2, 3 };
 
             var selector = Add<Selector>("Reach", actor);
             selector.gameObject.AddComponent<Collider>();

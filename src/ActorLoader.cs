@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 
 namespace BrireLor
@@ -46,19 +47,59 @@ namespace BrireLor
         /// <remarks>
         /// Handles setting all the input reads to all the systems that use it based on whether player or network instance.
         /// </remarks>
-		public void LoadActor2(bool despawnOldInstance = false) { }
+		public void LoadActor2(bool despawnOldInstance = false)
+        {
+            LoadActor(despawnOldInstance);
+            if (!IsPlayer)
+            {
+                return;
+            }
+            var inputManager = FindObjectOfType<InputManager>();
+            inputManager.Motor = Instance.GetComponent<Motor>();
+            inputManager.CameraManager = Instance.GetComponentInChildren<CameraManager>();
+            inputManager.InventoryManager = Instance.GetComponentInChildren<InventoryManager>();
+            inputManager.Selector = Instance.GetComponentInChildren<Selector>();
+        }
         /// <summary>
         /// Saves the actor from a entered player command.
         /// </summary>
-		public void SaveActor2() { }
+		public void SaveActor2()
+        {
+            SaveActor();
+        }
         /// <summary>
         /// Saves the actor from a entered player command.
         /// </summary>
-		public void SaveActor() { }
+		public void SaveActor()
+        {
+            PlayerTracker.transform.position = Instance.transform.position;
+        }
         /// <summary>
         /// Loads the actor from a entered player command.
         /// </summary>
         /// <param name="despawnOldInstance">Whether to remove the currently spawned actor before instantiating a new copy.</param>
-        public void LoadActor(bool despawnOldInstance = false) { }
+        public void LoadActor(bool despawnOldInstance = false)
+        {
+            if (despawnOldInstance && Instance != null)
+            {
+                InstanceManager.RemoveInstance(InstanceManager.InstanceIDs[Array.IndexOf(InstanceManager.Instances, Instance)]);
+            }
+            Instance = Instantiate(Species);
+            Instance.transform.position = (IsPlayer && PlayerTracker != null ? PlayerTracker.transform : StartLocation).position;
+            var stats = Instance.GetComponent<StatisticsManager>();
+            stats.ActorLoader = this;
+            string instanceID = InstanceManager.GenerateInstanceID();
+            InstanceManager.AddInstance(instanceID, Instance);
+            if (IsPlayer)
+            {
+                InstanceManager.CurrentPlayerInstanceID = instanceID;
+            }
+            stats.InitializeStats();
+            var body = Instance.GetComponent<BlendshapeLoader>();
+            if (body != null && body.Blendshapes.Count > 0)
+            {
+                body.LoadBlendshapes(body.Blendshapes);
+            }
+        }
     }
 }

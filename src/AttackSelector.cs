@@ -1,3 +1,5 @@
+using System;
+using System.Linq;
 using UnityEditor;
 using UnityEngine;
 
@@ -20,6 +22,23 @@ namespace BrireLor
         /// <summary>  
         /// Select the actor's attack pattern.
         /// </summary>
-        public void SelectAttackPattern() { }
+        public void SelectAttackPattern()
+        {
+            var equipmentManager = GetComponent<EquipmentManager>();
+            foreach (int techniqueID in AvailableTechniques.Except(IneffectiveTechniques))
+            {
+                foreach (EquipableArea area in Enum.GetValues(typeof(EquipableArea)))
+                {
+                    Equipable equipment = equipmentManager.CurrentEquipment(area);
+                    int index = equipment == null ? -1 : Array.FindIndex(equipment.Techniques, technique => technique.GetComponent<Technique>().ID == techniqueID);
+                    if (index != -1)
+                    {
+                        equipmentManager.CurrentTechniqueIndex(area) = index;
+                        equipmentManager.UpdateTechniqueAnimationParameters();
+                        return;
+                    }
+                }
+            }
+        }
     }
 }

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using UnityEditor;
 
@@ -72,20 +73,52 @@ namespace BrireLor
         /// <summary>
         /// Determines the actor's confidence level.
         /// </summary>
-        public void DetermineConfidenceLevel() { }
+        public void DetermineConfidenceLevel()
+        {
+            int allies = 2 * MuchStrongerAlliesInFight + StrongerAlliesInFight + ComparableAlliesInFight;
+            int enemies = 2 * MuchStrongerEnemiesInFight + StrongerEnemiesInFight + ComparableEnemiesInFight;
+            int score = ConfidenceScore + allies - enemies
+                + System.Math.Sign(ActorStats.Level - TargetStats.Level) + System.Math.Sign(ActorStats.Health - TargetStats.Health);
+            ConfidenceLevel = score <= -3 ? AIConfidence.Terrified : score < 0 ? AIConfidence.Cautious : score < 3 ? AIConfidence.Confident : AIConfidence.Fearless;
+        }
         /// <summary>  
         /// Updates the accumulated confidence score based on decisions.
         /// </summary>
         /// <param name="positive">Whether to increase or decrease the confidence score.</param> 
         /// <param name="largeChange">Whether to apply a large change to the score.</param> 
-		public void ChangeConfidence(bool positive = true, bool largeChange = false) { }
+		public void ChangeConfidence(bool positive = true, bool largeChange = false)
+        {
+            ConfidenceScore += (positive ? 1 : -1) * (largeChange ? 2 : 1);
+        }
         /// <summary>  
         /// Determines the best battle strategy based on level of confidence and stats of actor and target.
         /// </summary>
-        public void SelectStrategy() { }
+        public void SelectStrategy()
+        {
+            DetermineConfidenceLevel();
+            switch (ConfidenceLevel)
+            {
+                case AIConfidence.Terrified:
+                    StartFleeingCombat();
+                    break;
+                case AIConfidence.Cautious:
+                    CurrentStrategy = AIBattleStrategy.Defensive;
+                    break;
+                case AIConfidence.Confident:
+                    CurrentStrategy = AIBattleStrategy.Balanced;
+                    break;
+                default:
+                    CurrentStrategy = AIBattleStrategy.Aggressive;
+                    break;
+            }
+        }
         /// <summary>  
         /// Switches to a fleeing AI battle strategy.
         /// </summary>
-        public void StartFleeingCombat() { }
+        public void StartFleeingCombat()
+        {
+            CurrentStrategy = AIBattleStrategy.Fleeing;
+            GetComponent<ThreatAwareness>().Flee(FindObjectsOfType<StatisticsManager>().First(actor => actor.Stats == TargetStats));
+        }
     }
 }

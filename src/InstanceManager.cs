@@ -1,3 +1,5 @@
+using System;
+using System.Linq;
 using UnityEngine;
 
 namespace BrireLor
@@ -43,12 +45,35 @@ namespace BrireLor
         /// <summary>  
         /// Remove all loaded actors from the scene.
         /// </summary>
-        public void ClearAndUnload() { }
+        public void ClearAndUnload()
+        {
+            foreach (GameObject instance in Instances)
+            {
+                Destroy(instance);
+            }
+            Instances = new GameObject[0];
+            InstanceIDs = new string[0];
+            ActorIDs = new int[0];
+            CurrentPlayerInstanceID = "";
+        }
 
         /// <summary>  
         /// Returns a new unique ID based on the last generated index.
         /// </summary>
-        public string GenerateInstanceID() { return null; }
+        public string GenerateInstanceID()
+        {
+            string instanceID;
+            do
+            {
+                instanceID = (++LastGeneratedInstanceIndex).ToString();
+                if (instanceID.Length > MaxInstanceIDLength)
+                {
+                    instanceID = instanceID.Substring(instanceID.Length - MaxInstanceIDLength);
+                }
+            }
+            while (InstanceIDs.Contains(instanceID));
+            return instanceID;
+        }
 
         /// <summary>  
         /// Look up an actor game object by its ID.
@@ -56,7 +81,10 @@ namespace BrireLor
         /// <remarks>
         /// Exceptions: Exception
         /// </remarks>
-		public GameObject GetInstanceByID(string instanceID) { return null; }
+		public GameObject GetInstanceByID(string instanceID)
+        {
+            return Instances[IndexOfInstance(instanceID)];
+        }
         /// <summary>  
         /// Add an actor game object by its new ID.
         /// </summary>
@@ -65,7 +93,16 @@ namespace BrireLor
         /// </remarks>
         /// <param name="instanceID">Instance ID of this copy of an instance.</param>
         /// <param name="newInstance">New actor game object to add to your managed array.</param>
-        public void AddInstance(string instanceID, GameObject newInstance) { }
+        public void AddInstance(string instanceID, GameObject newInstance)
+        {
+            if (InstanceIDs.Contains(instanceID))
+            {
+                throw new Exception("Instance ID " + instanceID + " is already in use.");
+            }
+            Instances = Instances.Append(newInstance).ToArray();
+            InstanceIDs = InstanceIDs.Append(instanceID).ToArray();
+            ActorIDs = ActorIDs.Append(newInstance.GetComponent<StatisticsManager>().ActorLoader.ActorID).ToArray();
+        }
         /// <summary>  
         /// Remove an actor game object by its ID.
         /// </summary>
@@ -73,6 +110,23 @@ namespace BrireLor
         /// Exceptions: Exception
         /// </remarks>
         /// <param name="instanceID">Instance ID of this copy of an instance.</param>
-        public void RemoveInstance(string instanceID) { }
+        public void RemoveInstance(string instanceID)
+        {
+            int index = IndexOfInstance(instanceID);
+            Destroy(Instances[index]);
+            Instances = Instances.Where((instance, i) => i != index).ToArray();
+            InstanceIDs = InstanceIDs.Where((id, i) => i != index).ToArray();
+            ActorIDs = ActorIDs.Where((id, i) => i != index).ToArray();
+        }
+
+        private int IndexOfInstance(string instanceID)
+        {
+            int index = Array.IndexOf(InstanceIDs, instanceID);
+            if (index == -1)
+            {
+                throw new Exception("No instance has the ID " + instanceID + ".");
+            }
+            return index;
+        }
     }
 }

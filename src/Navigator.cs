@@ -34,12 +34,40 @@ namespace BrireLor
         /// Reference to the actor's awareness.
         /// </summary>
         public ThreatAwareness Awareness = null;
+        /// <summary>
+        /// Distance at which the actor has arrived at a waypoint.
+        /// </summary>
+        private const float ArrivalDistance = 1.0f;
 
         /// <summary>
         /// Moves the actor towards the calculated waypoint.
         /// </summary>
         /// <param name="run">"Whether the actor should run towards a non-threat destination."</param>
         /// <param name="sprint">Whether the actor should run towards a threat.</param>
-		public void MoveToWayPoint(bool run = false, bool sprint = false) { }
+		public void MoveToWayPoint(bool run = false, bool sprint = false)
+        {
+            Vector3 offset = CurrentWayPointPosition - Motor.transform.position;
+            if (offset.magnitude <= ArrivalDistance)
+            {
+                Motor.Stop();
+                OnDestinationReached.Invoke();
+                if (NextWayPointPosition.HasValue)
+                {
+                    CurrentWayPointPosition = NextWayPointPosition.Value;
+                    NextWayPointPosition = null;
+                }
+                else
+                {
+                    RequestNewDestination.Invoke();
+                }
+                return;
+            }
+            Motor.RotateToDirection(offset, false);
+            if (sprint)
+            {
+                Motor.StartSprint();
+            }
+            Motor.Run(run || sprint ? 1.0f : 0.5f);
+        }
     }
 }

@@ -43,5 +43,9 @@ namespace BrireLor
         /// Level of experience, the actor's skill.
         /// </summary>
         public int Level = 1;
+        /// <summary>
+        /// Faction the actor belongs to, if any.
+        /// </summary>
+        public string Faction = "";
     }
 }

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 
 namespace BrireLor
@@ -19,6 +20,21 @@ namespace BrireLor
         /// <summary>  
         /// Find and target a viable visible threat to combat.
         /// </summary>
-        public void FindCombatTarget() { }
+        public void FindCombatTarget()
+        {
+            StatisticsManager target = FindObjectsOfType<StatisticsManager>()
+                .Where(other => other != Actor && other.Stats.Health > 0
+                    && Vector3.Distance(other.transform.position, Actor.transform.position) <= Actor.Awareness.MaxFarDistance
+                    && Actor.FactionManager.GetActorFactionRelationship(other.Stats) == FactionRelationship.Hostile)
+                .OrderBy(other => Vector3.Distance(other.transform.position, Actor.transform.position))
+                .FirstOrDefault();
+            if (target == null)
+            {
+                return;
+            }
+            Strategizer.ActorStats = Actor.Stats;
+            Strategizer.TargetStats = target.Stats;
+            Strategizer.SelectStrategy();
+        }
     }
 }

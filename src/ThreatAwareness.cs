@@ -44,10 +44,51 @@ namespace BrireLor
         /// <param name="navigateTowards">Whether to navigate towards the threat.</param>
         /// <param name="guarded">Whether to approach the target guarded.</param>
         /// <returns>Whether the aware actor reacted.</returns> 
-		public bool InvestigateThreat(StatisticsManager threatActor, bool navigateTowards = false, bool guarded = false) { return false; }
+		public bool InvestigateThreat(StatisticsManager threatActor, bool navigateTowards = false, bool guarded = false)
+        {
+            Vector3 offset = threatActor.transform.position - Actor.transform.position;
+            if (threatActor == Actor || threatActor.Stats.Health <= 0 || offset.magnitude > MaxFarDistance
+                || Actor.FactionManager.GetActorFactionRelationship(threatActor.Stats) != FactionRelationship.Hostile)
+            {
+                return false;
+            }
+            if (HostilityLevel == AIHostility.Cowardly)
+            {
+                Flee(threatActor);
+            }
+            else if (navigateTowards)
+            {
+                Navigator.CurrentWayPointPosition = threatActor.transform.position;
+                Navigator.MoveToWayPoint(!guarded);
+            }
+            else
+            {
+                Motor.RotateToDirection(offset, false);
+            }
+            return true;
+        }
         /// <summary>
         /// Check and react to any nearby actors making loud noises.
         /// </summary>
-		public void CheckForLoudActors() { }
+		public void CheckForLoudActors()
+        {
+            foreach (Motor other in FindObjectsOfType<Motor>())
+            {
+                if (other.Sprinting)
+                {
+                    InvestigateThreat(other.Actor);
+                }
+            }
+        }
+        /// <summary>
+        /// Runs to a waypoint away from a threat, sprinting when the threat is near.
+        /// </summary>
+        /// <param name="threatActor">The actor to flee from.</param>
+        public void Flee(StatisticsManager threatActor)
+        {
+            Vector3 away = Actor.transform.position - threatActor.transform.position;
+            Navigator.CurrentWayPointPosition = Actor.transform.position + away.normalized * MaxFarDistance;
+            Navigator.MoveToWayPoint(true, away.magnitude <= MaxNearDistance);
+        }
     }
 }

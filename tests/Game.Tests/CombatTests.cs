@@ -11,7 +11,7 @@ namespace BrireLor.Tests
 
         public CombatTests()
         {
-            scene = Scene.Build();
+            scene = StartScene();
             player = Spawn();
             enemy = Spawn();
         }

@@ -12,7 +12,7 @@ namespace BrireLor.Tests
 
         public ControlTests()
         {
-            scene = Scene.Build();
+            scene = StartScene();
             player = Object.Instantiate(scene.Species);
             player.GetComponent<StatisticsManager>().InitializeStats();
             input = scene.InputManager;

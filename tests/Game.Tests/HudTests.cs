@@ -8,7 +8,7 @@ namespace BrireLor.Tests
         [Fact]
         public void NotificationShowsThenFadesByAlphaStepOnceItsTimeIsUp()
         {
-            var scene = Scene.Build();
+            var scene = StartScene();
             scene.Hud.HealthDisplayValue = 0.5f;
             scene.Notifications.Notify("Saved", "slot 1");
             RunFrames(1, 0.5f);
@@ -25,7 +25,7 @@ namespace BrireLor.Tests
         [Fact]
         public void BigNotificationFillsTheTitleAndDebugOnlyLogs()
         {
-            var scene = Scene.Build();
+            var scene = StartScene();
             scene.Hud.BigNotificationUIGroup.alpha = 0.0f;
             scene.Notifications.Notify("Quest", "Begun", bigNotification: true);
             scene.Notifications.Notify("Trace", debug: true);

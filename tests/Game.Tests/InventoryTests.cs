@@ -15,7 +15,7 @@ namespace BrireLor.Tests
 
         public InventoryTests()
         {
-            scene = Scene.Build();
+            scene = StartScene();
             inventory = Object.Instantiate(scene.Species).GetComponent<InventoryManager>();
             RunFrames(1);
         }
@@ -123,7 +123,7 @@ namespace BrireLor.Tests
         [Fact]
         public void BlendshapeWeightIsSetAndUnknownKeysAreSkipped()
         {
-            var body = Scene.Build().Species.GetComponent<BlendshapeLoader>();
+            var body = StartScene().Species.GetComponent<BlendshapeLoader>();
             var shapes = new Dictionary<string, float> { ["Unknown"] = 1.0f, ["Jaw"] = 1.0f, ["NoseSize"] = 0.4f };
             body.LoadBlendshapes(shapes);
 

@@ -1,3 +1,4 @@
+using BrireLor.Example;
 using UnityEngine;
 using Xunit;
 
@@ -13,6 +14,17 @@ namespace BrireLor.Tests
         protected SceneTest()
         {
             Engine.Reset();
+        }
+
+        /// <summary>
+        /// Builds the scene, runs its first frame and clicks New Game on the title, as the example does.
+        /// </summary>
+        protected static Scene StartScene()
+        {
+            var scene = Scene.Build();
+            Engine.RunFrame(0.0f);
+            scene.Menu.NewGame();
+            return scene;
         }
 
         protected static void RunFrames(int count, float seconds = 0.1f)
