@@ -41,9 +41,10 @@ namespace BrireLor
         /// </summary>
         public HUDManager hudManager = null;
 
-        private int staminaIncrements = 0;
-        private int magicIncrements = 0;
-        private int healthIncrements = 0;
+        /// <summary>  
+        /// Repeated uses that raise the cost of incremented stamina, magic and health use.
+        /// </summary>
+        private int staminaIncrements = 0, magicIncrements = 0, healthIncrements = 0;
 
         /// <summary>  
         /// Handles the receipt of a critical blow as defined by a desned hit-box.
@@ -151,10 +152,7 @@ namespace BrireLor
             {
                 LootSelectable.gameObject.SetActive(true);
             }
-            if (Awareness != null)
-            {
-                Awareness.enabled = false;
-            }
+            Awareness.enabled = false;
             UpdateHUD();
         }
         /// <summary>  
