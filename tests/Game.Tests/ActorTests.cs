@@ -60,6 +60,7 @@ namespace BrireLor.Tests
             Press("Load");
             var player = scene.Loader.Instance;
             Assert.Equal((player.GetComponent<Motor>(), player.GetComponent<InventoryManager>()), (scene.InputManager.Motor, scene.InputManager.InventoryManager));
+            Assert.Equal((player.GetComponent<CameraManager>(), player.GetComponentInChildren<Selector>()), (scene.InputManager.CameraManager, scene.InputManager.Selector));
             Assert.Equal(0.7f, player.GetComponent<SkinnedMeshRenderer>().GetBlendShapeWeight(1));
 
             scene.Menu.LoadGame();

@@ -72,10 +72,14 @@ namespace BrireLor.Tests
         {
             inventory.PreviousIndex();
             Assert.Equal(-1, inventory.SelectedItemIndex);
-            inventory.NextIndex();
-            inventory.NextIndex();
+            inventory.Inventory.AddItem(5, 1);
+            Press("Inventory");
+            foreach (var button in new[] { "InventoryDown", "InventoryDown", "InventoryDown", "InventoryUp" })
+            {
+                Press(button);
+            }
             Assert.Equal(0, inventory.SelectedItemIndex);
-            Assert.Equal(-1, inventory.Inventory.GetIDByOwnedIndex(1));
+            Assert.Equal(-1, inventory.Inventory.GetIDByOwnedIndex(2));
         }
 
         [Fact]
