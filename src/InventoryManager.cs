@@ -352,8 +352,7 @@ namespace BrireLor
         public void UpdateInventoryScreen()
         {
             UpdateRows(InventoryRowArea, InventoryRowPrefab, Inventory);
-            int selectedID = Inventory.GetIDByOwnedIndex(SelectedItemIndex);
-            var selected = selectedID == -1 ? null : GetItemByID(selectedID).GetComponent<InventoryItem>();
+            var selected = SelectedItem();
             DescriptionLabel.text = selected == null ? "" : selected.Description;
             EffectsLabel.text = selected == null ? "" : string.Join(", ", selected.Effects);
 
