@@ -54,6 +54,7 @@ namespace BrireLor
             {
                 return;
             }
+            Instance.GetComponent<StatisticsManager>().Awareness.enabled = false;
             var inputManager = FindObjectOfType<InputManager>();
             inputManager.Motor = Instance.GetComponent<Motor>();
             inputManager.CameraManager = Instance.GetComponentInChildren<CameraManager>();
@@ -95,6 +96,8 @@ namespace BrireLor
                 InstanceManager.CurrentPlayerInstanceID = instanceID;
             }
             stats.InitializeStats();
+            Instance.GetComponentInChildren<EquipmentManager>().UpdateHUD();
+            Instance.GetComponentInChildren<ApparrelManager>().UpdateApparrel();
             var body = Instance.GetComponent<BlendshapeLoader>();
             if (body != null && body.Blendshapes.Count > 0)
             {

@@ -19,6 +19,16 @@ namespace BrireLor
         /// </summary>
         public int[] IneffectiveTechniques = null;
 
+        /// <summary>
+        /// Selects the attack pattern each frame while the actor is aware.
+        /// </summary>
+        void Update()
+        {
+            if (GetComponent<StatisticsManager>().Awareness.enabled)
+            {
+                SelectAttackPattern();
+            }
+        }
         /// <summary>  
         /// Select the actor's attack pattern.
         /// </summary>

@@ -75,9 +75,9 @@ namespace BrireLor
         /// </summary>
         public void DetermineConfidenceLevel()
         {
-            int allies = 2 * MuchStrongerAlliesInFight + StrongerAlliesInFight + ComparableAlliesInFight;
-            int enemies = 2 * MuchStrongerEnemiesInFight + StrongerEnemiesInFight + ComparableEnemiesInFight;
-            int score = ConfidenceScore + allies - enemies
+            float allies = 2 * MuchStrongerAlliesInFight + 1.5f * StrongerAlliesInFight + ComparableAlliesInFight + 0.5f * WeakerAlliesInFight + 0.25f * MuchWeakerAlliesInFight;
+            float enemies = 2 * MuchStrongerEnemiesInFight + 1.5f * StrongerEnemiesInFight + ComparableEnemiesInFight + 0.5f * WeakerEnemiesInFight + 0.25f * MuchWeakerEnemiesInFight;
+            float score = ConfidenceScore + allies - enemies
                 + System.Math.Sign(ActorStats.Level - TargetStats.Level) + System.Math.Sign(ActorStats.Health - TargetStats.Health);
             ConfidenceLevel = score <= -3 ? AIConfidence.Terrified : score < 0 ? AIConfidence.Cautious : score < 3 ? AIConfidence.Confident : AIConfidence.Fearless;
         }

@@ -22,7 +22,7 @@ namespace BrireLor
             {
                 if (command == loader.Input)
                 {
-                    loader.LoadActor(true);
+                    loader.LoadActor2(true);
                     return;
                 }
                 if (command == "save " + loader.Input)

@@ -92,9 +92,14 @@ namespace BrireLor
             }
             slots.RemoveAt(removedIndex);
             ref int index = ref CurrentEquipIndex(area);
+            bool held = removedIndex == index;
             if (removedIndex < index || index >= slots.Count)
             {
                 index = Mathf.Max(0, index - 1);
+            }
+            if (held)
+            {
+                ResetTechnique(area);
             }
             UpdateHUD();
         }

@@ -70,7 +70,7 @@ namespace BrireLor
             gripHitEvent?.Invoke();
             if (protection == ProtectionLevel.None && damageWeight == DamageWeight.Heavy)
             {
-                Actor.ReceiveCriticalBlow(baseDamage, momentum, Slot, damageType);
+                Actor.ReceiveCriticalBlow(baseDamage != 0 ? baseDamage : momentum * skillValue, momentum, Slot, damageType);
             }
             else
             {

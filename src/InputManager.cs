@@ -162,7 +162,8 @@ namespace BrireLor
 
         private void HandleUseButton(string inputName, System.Action use, System.Action stop, ShortPress nextTechnique, LongPress nextEquip)
         {
-            if (Input.GetButtonDown(inputName))
+            HandleButtonInput(inputName, nextTechnique, nextEquip);
+            if (Input.GetButtonDown(inputName) && !HandleButtonInputInUse[inputName])
             {
                 use();
             }
@@ -170,7 +171,6 @@ namespace BrireLor
             {
                 stop();
             }
-            HandleButtonInput(inputName, nextTechnique, nextEquip);
         }
 
         /// <summary>

@@ -101,7 +101,7 @@ public class MainMenu : MonoBehaviour
     public void LoadGame()
     {
         NewGame();
-        FindObjectsOfType<BrireLor.ActorLoader>().First(loader => loader.IsPlayer).LoadActor(true);
+        FindObjectsOfType<BrireLor.ActorLoader>().First(loader => loader.IsPlayer).LoadActor2(true);
     }
     /// <summary>  
     /// Opens the settings menu.

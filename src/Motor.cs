@@ -166,7 +166,7 @@ namespace BrireLor
             float angle = Mathf.Atan2(direction.x, direction.z) * Mathf.Rad2Deg;
             if (onlyHead)
             {
-                Animator.SetFloat("Look", angle - transform.eulerAngles.y);
+                Animator.SetFloat("Look", Mathf.DeltaAngle(transform.eulerAngles.y, angle));
             }
             else
             {

@@ -17,6 +17,16 @@ namespace BrireLor
         /// </summary>
         public StatisticsManager Actor = null;
 
+        /// <summary>
+        /// Finds the combat target each frame while the actor is aware.
+        /// </summary>
+        void Update()
+        {
+            if (Actor.Awareness.enabled)
+            {
+                FindCombatTarget();
+            }
+        }
         /// <summary>  
         /// Find and target a viable visible threat to combat.
         /// </summary>

@@ -38,6 +38,13 @@ namespace BrireLor
         public float MaxFarDistance = 10.0f;
 
         /// <summary>
+        /// Reacts to loud actors each frame while the actor is aware.
+        /// </summary>
+        void Update()
+        {
+            CheckForLoudActors();
+        }
+        /// <summary>
         /// Investigates and reacts to a potential threat.
         /// </summary>
         /// <param name="threatActor">The actor that is a potential threat.</param>

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using BrireLor.Example;
 using UnityEngine;
 using Xunit;
@@ -49,6 +50,7 @@ namespace BrireLor.Tests
             scene.Console.Submit("player");
             Assert.Equal(new[] { "2" }, scene.Instances.InstanceIDs);
             Assert.Equal((true, new Vector3(5, 0, 5)), (first == null, scene.Loader.Instance.transform.position));
+            Assert.Equal(scene.Loader.Instance.GetComponent<Motor>(), scene.InputManager.Motor);
             scene.Console.Submit("dance");
             Assert.Equal("Unknown command", scene.Hud.Notification);
         }
@@ -63,9 +65,12 @@ namespace BrireLor.Tests
             Assert.Equal((player.GetComponent<CameraManager>(), player.GetComponentInChildren<Selector>()), (scene.InputManager.CameraManager, scene.InputManager.Selector));
             Assert.Equal(0.7f, player.GetComponent<SkinnedMeshRenderer>().GetBlendShapeWeight(1));
 
+            Assert.Equal(("Sword", "Slash", false), (scene.Hud.RightHandEquipDisplayValue, scene.Hud.RightHandTechniqueDisplayValue, player.GetComponent<StatisticsManager>().Awareness.enabled));
+            Assert.Equal(new[] { true, false, false, false }, player.GetComponent<ApparrelManager>().Wardrobe.transform.Cast<Transform>().Select(piece => piece.gameObject.activeSelf));
+
             scene.Menu.LoadGame();
             Assert.Single(scene.Instances.Instances);
-            Assert.NotSame(player, scene.Instances.GetInstanceByID("2"));
+            Assert.Equal(scene.Instances.GetInstanceByID("2").GetComponent<Motor>(), scene.InputManager.Motor);
         }
 
         [Fact]

@@ -39,6 +39,24 @@ namespace BrireLor.Tests
         }
 
         [Fact]
+        public void AwareActorsFaceASprintingHostileEachFrameButNotTheLoadedPlayerOrTheDead()
+        {
+            scene.Loader.LoadActor2();
+            var player = scene.Loader.Instance.GetComponent<StatisticsManager>();
+            player.transform.position = new Vector3(0, 0, 15);
+            player.GetComponent<Motor>().StartSprint();
+            RunFrames(1);
+            Assert.Equal((180.0f, AIBattleStrategy.Balanced), (bandit.transform.eulerAngles.y, bandit.GetComponent<BattleStrategizer>().CurrentStrategy));
+            Assert.Equal(AIBattleStrategy.None, player.GetComponent<BattleStrategizer>().CurrentStrategy);
+
+            bandit.Kill();
+            bandit.transform.eulerAngles = Vector3.zero;
+            bandit.GetComponent<EquipmentManager>().NextRightTechnique();
+            RunFrames(1);
+            Assert.Equal((0.0f, 1), (bandit.transform.eulerAngles.y, bandit.GetComponent<EquipmentManager>().RightHandCurrentTechniqueIndex));
+        }
+
+        [Fact]
         public void NoReactionToItselfTheDeadAnAllyOrAFarActor()
         {
             var awareness = villager.Awareness;
@@ -89,7 +107,8 @@ namespace BrireLor.Tests
         {
             bandit.transform.position = new Vector3(0, 0, 5);
             var targets = villager.GetComponent<TargetSelector>();
-            targets.Strategizer.MuchStrongerEnemiesInFight = 2;
+            targets.Strategizer.MuchStrongerEnemiesInFight = 1;
+            targets.Strategizer.WeakerEnemiesInFight = 2;
             targets.FindCombatTarget();
             Assert.Equal((AIConfidence.Terrified, AIBattleStrategy.Fleeing), (targets.Strategizer.ConfidenceLevel, targets.Strategizer.CurrentStrategy));
             Assert.Equal(new Vector3(0, 0, -10), villager.Awareness.Navigator.CurrentWayPointPosition);
@@ -98,7 +117,7 @@ namespace BrireLor.Tests
             targets.Strategizer.ChangeConfidence(true, true);
             targets.Strategizer.ChangeConfidence(false);
             targets.FindCombatTarget();
-            Assert.Equal((3, AIBattleStrategy.Defensive), (targets.Strategizer.ConfidenceScore, targets.Strategizer.CurrentStrategy));
+            Assert.Equal((3, AIBattleStrategy.Balanced), (targets.Strategizer.ConfidenceScore, targets.Strategizer.CurrentStrategy));
         }
 
         [Fact]

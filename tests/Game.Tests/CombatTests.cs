@@ -73,7 +73,7 @@ namespace BrireLor.Tests
         public void HeavyUnprotectedHitIsACriticalBlowThatCannotUnbalance()
         {
             enemy.ExpendStamina(100);
-            Receiver(enemy, 1).ApplyHit(30, 1.0f, null, DamageType.Pierce, DamageWeight.Heavy, 1);
+            Receiver(enemy, 1).ApplyHit(0, 10.0f, null, DamageType.Pierce, DamageWeight.Heavy, 3);
             var animator = enemy.GetComponent<Animator>();
             Assert.Equal((70.0f, true, false), (enemy.Stats.Health, animator.GetBool("Stagger"), animator.GetBool("Unbalance")));
 
@@ -121,13 +121,17 @@ namespace BrireLor.Tests
         }
 
         [Fact]
-        public void RemovingEquipmentKeepsTheIndexOnAHeldPiece()
+        public void RemovingEquipmentKeepsTheIndexOnAHeldPieceAndResetsAGoneOnesTechnique()
         {
             var equipment = player.GetComponent<EquipmentManager>();
             var sword = equipment.RightHandEquipSlots[0];
-            equipment.NextRightEquip();
+            equipment.NextRightTechnique();
             equipment.RemoveEquipmentFromSlots(sword);
-            Assert.Equal((0, "Club"), (equipment.RightHandCurrentEquipIndex, equipment.CurrentEquipment(EquipableArea.RightHand).FriendlyName));
+            Assert.Equal((0, "Club", "Bash"), (equipment.RightHandCurrentTechniqueIndex, scene.Hud.RightHandEquipDisplayValue, scene.Hud.RightHandTechniqueDisplayValue));
+            equipment.AddEquipmentToSlots(sword);
+            equipment.NextRightEquip();
+            equipment.RemoveEquipmentFromSlots(equipment.RightHandEquipSlots[0]);
+            Assert.Equal((0, "Sword"), (equipment.RightHandCurrentEquipIndex, equipment.CurrentEquipment(EquipableArea.RightHand).FriendlyName));
             equipment.RemoveEquipmentFromSlots(equipment.RightHandEquipSlots[0]);
             equipment.AddEquipmentToSlots(sword);
             Assert.Equal("Sword", equipment.CurrentEquipment(EquipableArea.RightHand).FriendlyName);

@@ -13,30 +13,28 @@ namespace BrireLor.Tests
         public ControlTests()
         {
             scene = StartScene();
-            player = Object.Instantiate(scene.Species);
-            player.GetComponent<StatisticsManager>().InitializeStats();
+            scene.Loader.LoadActor2();
+            player = scene.Loader.Instance;
             input = scene.InputManager;
-            input.Motor = player.GetComponent<Motor>();
-            input.CameraManager = player.GetComponent<CameraManager>();
-            input.InventoryManager = player.GetComponent<InventoryManager>();
-            input.Selector = player.GetComponentInChildren<Selector>();
         }
 
         [Fact]
         public void HeldForwardAxisMovesANonAnimatedActorForward()
         {
             player.transform.eulerAngles = new Vector3(0, 90, 0);
+            input.Motor.RotateToDirection(new Vector3(-1, 0, -1));
+            Assert.Equal(135.0f, input.Motor.Animator.GetFloat("Look"), 3);
             Input.SetAxis("Vertical", 1.0f);
             RunFrames(2, 0.1f);
 
             Assert.Equal(9.0f, player.transform.position.x, 3);
-            Assert.Equal(0.0f, player.transform.position.z, 3);
+            Assert.Equal(2.0f, player.transform.position.z, 3);
             Assert.True(input.Motor.Moving && input.Motor.DriveForward && input.Motor.Animator.GetBool("Moving"));
             Input.SetAxis("Vertical", 0.0f);
             Input.SetAxis("Horizontal", -1.0f);
             RunFrames(1, 0.1f);
             Assert.Equal((false, true), (input.Motor.DriveForward, input.Motor.DriveLeft));
-            Assert.Equal(4.5f, player.transform.position.z, 3);
+            Assert.Equal(6.5f, player.transform.position.z, 3);
         }
 
         [Fact]
@@ -45,7 +43,7 @@ namespace BrireLor.Tests
             var equipment = player.GetComponent<EquipmentManager>();
             Press("UseRight");
             Press("UseRight");
-            Assert.Equal((80.0f, 1, 0), (player.GetComponent<StatisticsManager>().Stats.Stamina, equipment.RightHandCurrentTechniqueIndex, equipment.RightHandCurrentEquipIndex));
+            Assert.Equal((90.0f, 1, 0), (player.GetComponent<StatisticsManager>().Stats.Stamina, equipment.RightHandCurrentTechniqueIndex, equipment.RightHandCurrentEquipIndex));
             RunFrames(3);
 
             Input.SetButton("UseRight", true);
