@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using UnityEngine;
+using UnityEngine.UI;
 
 namespace BrireLor.Example
 {
@@ -10,6 +11,7 @@ namespace BrireLor.Example
     /// "type &lt;text&gt;" types into the command console, "click &lt;method&gt;" clicks a button bound to the title
     /// or the player's inventory, "click row &lt;n&gt;" the n-th row of the open inventory or transfer screen;
     /// an empty line runs a frame with nothing held. It ends at the end of its input or when the game quits.
+    /// After each frame it prints the player, the HUD and the bandit, and the inventory and transfer screens while open.
     /// </summary>
     public static class Program
     {
@@ -97,6 +99,23 @@ namespace BrireLor.Example
             {
                 Console.WriteLine("  notification: " + hud.BigNotificationHeaderHUD.text + " - " + hud.BigNotificationSubheaderHUD.text);
             }
+            var bandit = scene.Bandit;
+            Console.WriteLine($"  bandit {bandit.transform.position} facing {bandit.transform.eulerAngles.y:F0} | health {bandit.Stats.Health:F0} | strategy {bandit.GetComponent<BattleStrategizer>().CurrentStrategy}");
+            var inventory = scene.InputManager.InventoryManager;
+            if (inventory != null && inventory.InventoryScreenOpen)
+            {
+                var worn = inventory.ApparrelManager.CurrentlyActiveIDs.Select(id => inventory.GetItemByID(id).GetComponent<InventoryItem>().FriendlyName);
+                Console.WriteLine($"  inventory {Rows(inventory.InventoryRowArea)} | {inventory.DescriptionLabel.text} | carry {inventory.CurrentCarryWeightLabel.text}/{inventory.MaxCarryWeightLabel.text} | gold {inventory.CurrentGoldLabel.text} | wearing {string.Join(", ", worn)}");
+            }
+            if (inventory != null && inventory.TransferScreenOpen)
+            {
+                Console.WriteLine($"  transfer {inventory.TransferSelfLabel.text} <- {inventory.TransferOtherLabel.text}: {Rows(inventory.TransferRowArea)}");
+            }
+        }
+
+        private static string Rows(GameObject rowArea)
+        {
+            return string.Join(", ", rowArea.GetComponentsInChildren<InventoryRow>().Select(row => row.GetComponent<Text>().text));
         }
     }
 }

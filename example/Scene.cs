@@ -42,7 +42,7 @@ namespace BrireLor.Example
             scene.Items = new GameObject("Items");
             var tunic = AddItem(scene.Items, 2, "Tunic", ItemType.Apparrel, AparrelSlot.Torso);
             var helmet = AddItem(scene.Items, 3, "Helmet", ItemType.Apparrel, AparrelSlot.Head);
-            AddItem(scene.Items, 4, "Hood", ItemType.Apparrel, AparrelSlot.Head);
+            var hood = AddItem(scene.Items, 4, "Hood", ItemType.Apparrel, AparrelSlot.Head);
             var potion = AddItem(scene.Items, 5, "Potion", ItemType.Consumable);
             helmet.FullProtectedDamageTypes = new[] { DamageType.Blunt };
             helmet.FullyProtectedDamageWeights = new[] { DamageWeight.Light, DamageWeight.Medium };
@@ -50,6 +50,8 @@ namespace BrireLor.Example
             helmet.PartiallyProtectedDamageWeights = new[] { DamageWeight.Light, DamageWeight.Medium, DamageWeight.Heavy };
 
             scene.Chest = Add<Selectable>("Chest");
+            scene.Chest.gameObject.AddComponent<Collider>();
+            scene.Chest.transform.position = new Vector3(0, 0, 6.5f);
             scene.Chest.Name = "Chest";
             scene.Chest.Container = scene.Chest.gameObject.AddComponent<Container>();
             scene.Chest.Container.Name = "Chest";
@@ -58,6 +60,7 @@ namespace BrireLor.Example
             scene.Species = BuildSpecies(scene, "Human", "Villagers", "Bandits", tunic, helmet).AsPrefab();
             scene.Bandit = BuildSpecies(scene, "Bandit", "Bandits", "Villagers", tunic, helmet).GetComponent<StatisticsManager>();
             scene.Bandit.hudManager = null;
+            scene.Bandit.LootSelectable.Container.StartingItems = new[] { hood.gameObject, potion.gameObject };
             scene.Bandit.Inventory.enabled = false;
             scene.Bandit.transform.position = new Vector3(0, 0, 20);
             scene.Bandit.GetComponent<ThreatAwareness>().HostilityLevel = AIHostility.Aggressive;
@@ -117,6 +120,7 @@ namespace BrireLor.Example
                 receiver.HitSounds = new[] { new AudioClip { name = "Hit" } };
             }
             stats.LootSelectable = Add<Selectable>("Loot", actor);
+            stats.LootSelectable.gameObject.AddComponent<Collider>();
             stats.LootSelectable.Container = stats.LootSelectable.gameObject.AddComponent<Container>();
             stats.LootSelectable.Container.Name = stats.LootSelectable.Name = "Remains";
             stats.LootSelectable.gameObject.SetActive(false);
@@ -124,6 +128,7 @@ namespace BrireLor.Example
             var inventory = stats.Inventory = stats.gameObject.AddComponent<InventoryManager>();
             WireUI(inventory);
             inventory.Actor = stats;
+            inventory.EquipmentManager = equipment;
             inventory.ItemDictionary = scene.Items;
             inventory.Inventory = stats.gameObject.AddComponent<Container>();
             inventory.Inventory.Name = "Backpack";
@@ -214,6 +219,7 @@ namespace BrireLor.Example
                 technique.Increment = true;
                 technique.UseSounds = new[] { new AudioClip { name = entry.name } };
                 var hitBox = Add<HitBox>("Hit Box", technique.transform);
+                hitBox.gameObject.AddComponent<Collider>();
                 hitBox.Technique = technique;
                 hitBox.DamageType = entry.type;
                 hitBox.DamageWeight = DamageWeight.Medium;

@@ -42,7 +42,7 @@ namespace UnityEngine
     }
 
     /// <summary>
-    /// Physics triggers are the host's: it calls OnTriggerEnter on the scripts as the engine would.
+    /// A trigger: Engine.RunFrame's physics makes colliders touch.
     /// </summary>
     public class Collider : Behaviour
     {

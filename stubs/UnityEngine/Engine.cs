@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (it can't run here): time, input, the application, the log and the frame loop.
+// Stand-in for the Unity engine (it can't run here): time, input, the application, the log, the frame loop and its trigger physics.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -63,7 +63,14 @@ namespace UnityEngine
     public static class Engine
     {
         /// <summary>
-        /// Runs one frame: sets the frame's time, gives each live script of the active objects its Awake and Start once, then its Update.
+        /// How near two colliders' objects must be to touch, the trigger physics' one rule.
+        /// </summary>
+        public const float TriggerReach = 1.0f;
+        private static HashSet<(MonoBehaviour, Collider)> touching = new HashSet<(MonoBehaviour, Collider)>();
+
+        /// <summary>
+        /// Runs one frame: sets the frame's time, gives each live script of the active objects its Awake and Start once,
+        /// runs the trigger physics, then gives each its Update.
         /// </summary>
         public static void RunFrame(float seconds)
         {
@@ -80,6 +87,7 @@ namespace UnityEngine
                 script.started = true;
                 Call(script, "Start");
             }
+            RunTriggers();
             foreach (var script in scripts)
                 if (script != null && script.enabled && script.gameObject.activeInHierarchy)
                     Call(script, "Update");
@@ -92,9 +100,26 @@ namespace UnityEngine
         public static void Reset()
         {
             GameObject.scene.Clear();
+            touching.Clear();
             Input.Reset();
             Time.timeScale = 1;
             Application.QuitRequested = false;
+        }
+
+        /// <summary>
+        /// Enabled colliders of active objects touch within the reach: each enabled script of a touching object gets
+        /// OnTriggerEnter with the other collider when the touch begins, or when it is enabled while touching.
+        /// </summary>
+        private static void RunTriggers()
+        {
+            var colliders = Object.FindObjectsOfType<Collider>().Where(collider => collider.enabled).ToList();
+            var now = new HashSet<(MonoBehaviour, Collider)>();
+            foreach (var collider in colliders)
+                foreach (var other in colliders.Where(other => other.gameObject != collider.gameObject && Vector3.Distance(collider.transform.position, other.transform.position) <= TriggerReach))
+                    foreach (var script in collider.gameObject.components.OfType<MonoBehaviour>().Where(script => script.enabled).ToList())
+                        if (now.Add((script, other)) && !touching.Contains((script, other)))
+                            script.GetType().GetMethod("OnTriggerEnter", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, new[] { typeof(Collider) })?.Invoke(script, new object[] { other });
+            touching = now;
         }
 
         private static void Call(MonoBehaviour script, string message)

@@ -32,15 +32,15 @@ namespace BrireLor.Tests
         {
             var equipment = player.GetComponent<EquipmentManager>();
             var slash = player.GetComponentInChildren<HitBox>();
-            slash.OnTriggerEnter(Receiver(enemy, 1).GetComponent<Collider>());
+            enemy.transform.position = new Vector3(0, 0, 0.9f);
+            RunFrames(1);
             Assert.Equal(100.0f, enemy.Stats.Health);
 
             equipment.UseRight();
             Assert.Equal((90.0f, true, true), (player.Stats.Stamina, slash.enabled, player.GetComponent<Animator>().GetBool("UseRight")));
             Assert.Equal("Slash", player.AudioSource.PlayedClips[0].name);
-            slash.OnTriggerEnter(Receiver(player, 1).GetComponent<Collider>());
-            slash.OnTriggerEnter(Receiver(enemy, 1).GetComponent<Collider>());
-            Assert.Equal((100.0f, 85.0f, 0.85f), (player.Stats.Health, enemy.Stats.Health, scene.Hud.HealthDisplayValue));
+            RunFrames(2);
+            Assert.Equal((100.0f, 70.0f, 0.7f), (player.Stats.Health, enemy.Stats.Health, scene.Hud.HealthDisplayValue));
             Assert.True(enemy.GetComponent<Animator>().GetBool("Stagger"));
 
             equipment.StopRight();

@@ -136,9 +136,7 @@ namespace BrireLor.Tests
         public void SelectorActivatesTheSelectableItsTriggerTouches()
         {
             var selector = player.GetComponentInChildren<Selector>();
-            var chest = scene.Chest.gameObject.AddComponent<Collider>();
-            RunFrames(1);
-            selector.OnTriggerEnter(chest);
+            player.transform.position = scene.Chest.transform.position + new Vector3(0, 0, -0.9f);
             Press("Activate");
 
             Assert.Equal((scene.Chest, 1.0f), (selector.Target, scene.Hud.SelectorAreaUIGroup.alpha));
