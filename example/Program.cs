@@ -41,7 +41,9 @@ namespace BrireLor.Example
                 }
                 else
                 {
-                    Hold(scene, words[0], argument);
+                    int split = line.Trim().LastIndexOf(' ');
+                    bool axis = split != -1 && float.TryParse(line.Trim().Substring(split + 1), out _);
+                    Hold(scene, axis ? line.Trim().Substring(0, split) : line.Trim(), axis ? line.Trim().Substring(split + 1) : "");
                 }
             }
         }

@@ -241,6 +241,7 @@ namespace BrireLor.Example
             item.Type = type;
             item.AparrelSlot = slot;
             var dropped = Add<Selectable>(name);
+            dropped.gameObject.AddComponent<Collider>();
             dropped.Name = name;
             dropped.ItemID = id;
             dropped.ItemAmount = 1;

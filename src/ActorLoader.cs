@@ -73,7 +73,11 @@ namespace BrireLor
         /// </summary>
 		public void SaveActor()
         {
-            PlayerTracker.transform.position = Instance.transform.position;
+            if (Instance == null)
+            {
+                return;
+            }
+            (IsPlayer && PlayerTracker != null ? PlayerTracker.transform : StartLocation).position = Instance.transform.position;
         }
         /// <summary>
         /// Loads the actor from a entered player command.

@@ -191,7 +191,9 @@ namespace BrireLor
         /// </summary>
         public void Drop()
         {
-            InventoryManager.GetComponent<InventoryManager>().Inventory.RemoveItem(ID, 1);
+            var inventoryManager = InventoryManager.GetComponent<InventoryManager>();
+            inventoryManager.Inventory.RemoveItem(ID, 1);
+            inventoryManager.PutAway(this);
             Instantiate(DroppableItem).transform.position = DroppedStartPosition.position;
         }
     }

@@ -415,6 +415,24 @@ namespace BrireLor
             UpdateInventoryScreen();
         }
 
+        /// <summary>  
+        /// Takes off, or out of the equipment slots, an item the actor no longer holds.
+        /// </summary>
+        /// <param name="item">Item that left the inventory.</param>
+        public void PutAway(InventoryItem item)
+        {
+            if (Inventory.Contents.ContainsKey(item.ID))
+            {
+                return;
+            }
+            if (item.Type == ItemType.Equipment)
+            {
+                EquipmentManager.RemoveEquipmentFromSlots(item.gameObject);
+            }
+            ApparrelManager.CurrentlyActiveIDs = ApparrelManager.CurrentlyActiveIDs.Where(id => id != item.ID).ToArray();
+            ApparrelManager.UpdateApparrel();
+        }
+
         private InventoryItem SelectedItem()
         {
             int id = Inventory.GetIDByOwnedIndex(SelectedItemIndex);
@@ -465,6 +483,7 @@ namespace BrireLor
             {
                 from.RemoveItem(SelectedItemID, amount);
                 to.AddItem(SelectedItemID, amount);
+                PutAway(GetItemByID(SelectedItemID).GetComponent<InventoryItem>());
             }
             UpdateTransferScreen();
         }

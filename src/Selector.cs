@@ -35,6 +35,18 @@ namespace BrireLor
         }
 
         /// <summary>
+        /// Drops the target once the actor's trigger no longer touches it.
+        /// </summary>
+        /// <param name="other">Collider no longer touched.</param>
+        public void OnTriggerExit(Collider other)
+        {
+            if (Target != null && other.gameObject == Target.gameObject)
+            {
+                Target = null;
+            }
+        }
+
+        /// <summary>
         /// Activates the target for the actor's inventory.
         /// </summary>
         public void Activate()

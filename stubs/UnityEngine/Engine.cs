@@ -108,7 +108,8 @@ namespace UnityEngine
 
         /// <summary>
         /// Enabled colliders of active objects touch within the reach: each enabled script of a touching object gets
-        /// OnTriggerEnter with the other collider when the touch begins, or when it is enabled while touching.
+        /// OnTriggerEnter with the other collider when the touch begins, or when it is enabled while touching,
+        /// and OnTriggerExit when a touch of live objects ends.
         /// </summary>
         private static void RunTriggers()
         {
@@ -118,8 +119,15 @@ namespace UnityEngine
                 foreach (var other in colliders.Where(other => other.gameObject != collider.gameObject && Vector3.Distance(collider.transform.position, other.transform.position) <= TriggerReach))
                     foreach (var script in collider.gameObject.components.OfType<MonoBehaviour>().Where(script => script.enabled).ToList())
                         if (now.Add((script, other)) && !touching.Contains((script, other)))
-                            script.GetType().GetMethod("OnTriggerEnter", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, new[] { typeof(Collider) })?.Invoke(script, new object[] { other });
+                            CallTrigger(script, "OnTriggerEnter", other);
+            foreach (var (script, other) in touching.Except(now).Where(pair => pair.Item1 != null && pair.Item2 != null))
+                CallTrigger(script, "OnTriggerExit", other);
             touching = now;
+        }
+
+        private static void CallTrigger(MonoBehaviour script, string message, Collider other)
+        {
+            script.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, new[] { typeof(Collider) })?.Invoke(script, new object[] { other });
         }
 
         private static void Call(MonoBehaviour script, string message)

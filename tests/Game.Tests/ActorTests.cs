@@ -38,6 +38,7 @@ namespace BrireLor.Tests
         [Fact]
         public void TypingTheLoaderInputSpawnsARegisteredCopyAndSaveMovesItsStart()
         {
+            scene.Console.Submit("save player");
             scene.Console.Submit("player");
             var first = scene.Loader.Instance;
             Assert.Equal(new[] { "1" }, scene.Instances.InstanceIDs);
@@ -53,6 +54,12 @@ namespace BrireLor.Tests
             Assert.Equal(scene.Loader.Instance.GetComponent<Motor>(), scene.InputManager.Motor);
             scene.Console.Submit("dance");
             Assert.Equal("Unknown command", scene.Hud.Notification);
+
+            scene.Loader.IsPlayer = false;
+            scene.Loader.Instance.transform.position = new Vector3(7, 0, 7);
+            scene.Console.Submit("save player");
+            scene.Console.Submit("player");
+            Assert.Equal(new Vector3(7, 0, 7), scene.Loader.Instance.transform.position);
         }
 
         [Fact]

@@ -141,6 +141,9 @@ namespace BrireLor.Tests
 
             Assert.Equal((scene.Chest, 1.0f), (selector.Target, scene.Hud.SelectorAreaUIGroup.alpha));
             Assert.Equal(scene.Chest.Container, player.GetComponent<InventoryManager>().TransferOther);
+            player.transform.position += new Vector3(0, 0, 5);
+            RunFrames(1);
+            Assert.Null(selector.Target);
         }
     }
 }

@@ -91,18 +91,27 @@ namespace BrireLor.Tests
         }
 
         [Fact]
-        public void DroppedItemLeavesTheInventoryAndIsPickedUpAgain()
+        public void WornItemDroppedOrStoredIsTakenOffAndADroppedOneIsPickedUpAgain()
         {
             inventory.transform.position = new Vector3(1, 0, 1);
             inventory.NextIndex();
+            inventory.ActivateItem();
             inventory.OnPointerClick(new PointerEventData { button = PointerEventData.InputButton.Right });
 
             Assert.Empty(inventory.Inventory.Contents);
+            Assert.Empty(inventory.ApparrelManager.CurrentlyActiveIDs);
             var dropped = Object.FindObjectsOfType<Selectable>().Single(selectable => selectable.ItemID == 2);
             Assert.Equal(new Vector3(1, 0, 2), dropped.transform.position);
-            dropped.Activate(inventory);
+            RunFrames(1);
+            inventory.GetComponentInChildren<Selector>().Activate();
             Assert.Equal(new Dictionary<int, int> { [2] = 1 }, inventory.Inventory.Contents);
             Assert.True(dropped == null);
+
+            inventory.ActivateItem();
+            inventory.OpenTransferMenu(scene.Chest.Container);
+            Rows(inventory.InventoryRowArea)[0].Activate();
+            inventory.RemoveItem();
+            Assert.Empty(inventory.ApparrelManager.CurrentlyActiveIDs);
         }
 
         [Fact]
