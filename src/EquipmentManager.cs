@@ -74,7 +74,11 @@ namespace BrireLor
         /// <param name="equipment">Equipment to add.</param>
         public void AddEquipmentToSlots(GameObject equipment)
         {
-            EquipSlots(equipment.GetComponent<Equipable>().EquipableArea).Add(equipment);
+            List<GameObject> slots = EquipSlots(equipment.GetComponent<Equipable>().EquipableArea);
+            if (!slots.Contains(equipment))
+            {
+                slots.Add(equipment);
+            }
             UpdateHUD();
         }
         /// <summary>  

@@ -63,7 +63,7 @@ namespace BrireLor
                 {
                     protection = armorProtection;
                 }
-                armor.Degrade(material, Material, baseDamage, momentum);
+                armor.Degrade(material, Material, baseDamage != 0 ? baseDamage : skillValue, momentum);
             }
             Actor.PlaySound(HitSounds);
             weaponHitEvent?.Invoke();

@@ -61,8 +61,10 @@ namespace BrireLor.Tests
             Wear(enemy, 3);
             head.ApplyHit(20, 1.0f, new PhysicalMaterial { Hardness = 2.0f }, DamageType.Blunt, DamageWeight.Light, 1);
             Assert.Equal((100.0f, 60.0f), (enemy.Stats.Health, helmet.PhysicalCondition));
+            head.ApplyHit(0, 2.0f, new PhysicalMaterial(), DamageType.Blunt, DamageWeight.Light, 5);
+            Assert.Equal((100.0f, 50.0f), (enemy.Stats.Health, helmet.PhysicalCondition));
             head.ApplyHit(20, 1.0f, new PhysicalMaterial(), DamageType.Slash, DamageWeight.Heavy, 1);
-            Assert.Equal((90.0f, 40.0f, false), (enemy.Stats.Health, helmet.PhysicalCondition, enemy.GetComponent<Animator>().GetBool("Stagger")));
+            Assert.Equal((90.0f, 30.0f, false), (enemy.Stats.Health, helmet.PhysicalCondition, enemy.GetComponent<Animator>().GetBool("Stagger")));
             head.ApplyHit(50, 1.0f, new PhysicalMaterial(), DamageType.Blunt, DamageWeight.Light, 1);
             Assert.True(helmet.Broken);
             head.ApplyHit(0, 4.0f, null, DamageType.Blunt, DamageWeight.Light, 5);
@@ -121,7 +123,7 @@ namespace BrireLor.Tests
         }
 
         [Fact]
-        public void RemovingEquipmentKeepsTheIndexOnAHeldPieceAndResetsAGoneOnesTechnique()
+        public void EquipmentIsAddedOnceAndRemovingKeepsTheIndexOnAHeldPieceAndResetsAGoneOnesTechnique()
         {
             var equipment = player.GetComponent<EquipmentManager>();
             var sword = equipment.RightHandEquipSlots[0];
@@ -134,7 +136,8 @@ namespace BrireLor.Tests
             Assert.Equal((0, "Sword"), (equipment.RightHandCurrentEquipIndex, equipment.CurrentEquipment(EquipableArea.RightHand).FriendlyName));
             equipment.RemoveEquipmentFromSlots(equipment.RightHandEquipSlots[0]);
             equipment.AddEquipmentToSlots(sword);
-            Assert.Equal("Sword", equipment.CurrentEquipment(EquipableArea.RightHand).FriendlyName);
+            equipment.AddEquipmentToSlots(sword);
+            Assert.Equal(new[] { sword }, equipment.RightHandEquipSlots);
         }
     }
 }
