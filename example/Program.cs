@@ -41,9 +41,10 @@ namespace BrireLor.Example
                 }
                 else
                 {
-                    int split = line.Trim().LastIndexOf(' ');
-                    bool axis = split != -1 && float.TryParse(line.Trim().Substring(split + 1), out _);
-                    Hold(scene, axis ? line.Trim().Substring(0, split) : line.Trim(), axis ? line.Trim().Substring(split + 1) : "");
+                    string input = line.Trim();
+                    int split = input.LastIndexOf(' ');
+                    bool axis = split != -1 && float.TryParse(input.Substring(split + 1), out _);
+                    Hold(scene, axis ? input.Substring(0, split) : input, axis ? input.Substring(split + 1) : "");
                 }
             }
         }
