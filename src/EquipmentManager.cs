@@ -63,10 +63,10 @@ namespace BrireLor
         /// Update stance for equipment area.
         /// </summary>
         /// <param name="equipableArea">Which area of equipment to add to.</param>
-        /// <param name="StanceID">Which initial stance to use.</param>
-		public void UpdateStance(EquipableArea equipableArea, int StanceID = -1)
+        /// <param name="stanceID">Which initial stance to use.</param>
+		public void UpdateStance(EquipableArea equipableArea, int stanceID = -1)
         {
-            CharacterAnimator.SetInteger(equipableArea + "Stance", StanceID == -1 ? DefaultStanceID : StanceID);
+            CharacterAnimator.SetInteger(equipableArea + "Stance", stanceID == -1 ? DefaultStanceID : stanceID);
         }
         /// <summary>  
         /// Add equipment to the correct equipment slots based on parameters.

@@ -367,10 +367,10 @@ namespace BrireLor
         /// <summary>  
         /// Return a copy of an item for spawning.
         /// </summary>
-        /// <param name="ID">ID of item to spawn.</param>
-        public GameObject GetItemByID(int ID)
+        /// <param name="itemID">ID of item to spawn.</param>
+        public GameObject GetItemByID(int itemID)
         {
-            var item = ItemDictionary.GetComponentsInChildren<InventoryItem>().FirstOrDefault(entry => entry.ID == ID);
+            var item = ItemDictionary.GetComponentsInChildren<InventoryItem>().FirstOrDefault(entry => entry.ID == itemID);
             return item == null ? null : item.gameObject;
         }
         /// <summary>  
